@@ -125,11 +125,11 @@ namespace DiversityWorkbench
             this.BuildUnitTree(URI, TreeView);
         }
 
-        public virtual void BuildUnitTree(int ID, System.Windows.Forms.TreeView TreeView)
+        public override void BuildUnitTree(int ID, System.Windows.Forms.TreeView TreeView)
         {
 
         }
-        public virtual void BuildUnitTree(string URI, System.Windows.Forms.TreeView TreeView)
+        public override void BuildUnitTree(string URI, System.Windows.Forms.TreeView TreeView)
         {
             System.Drawing.Font Bold = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 8.25F, System.Drawing.FontStyle.Bold);
             try
@@ -772,7 +772,7 @@ namespace DiversityWorkbench
     public class TermList
     {
         [System.Runtime.Serialization.DataMember(Name = "results")]
-        public Taxon[] Taxa { get; set; }
+        public Term[] Taxa { get; set; }
     }
     [System.Runtime.Serialization.DataContract()]
     public class Term
