@@ -3,6 +3,8 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
+# The stand-in of the mail program (stubs/bin/xdg-open) comes first on the PATH.
+export PATH="$PWD/stubs/bin:$PATH"
 bash stubs/start.sh
 dotnet build example/Example.csproj -v q -nologo > /dev/null
 if [ -z "${DISPLAY:-}" ]; then
