@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace Example
 {
@@ -13,8 +14,12 @@ namespace Example
             string Command = args.Length > 0 ? args[0] : "spreadsheet";
             switch (Command)
             {
+                case "indexs":
+                    return SoapServices.Indexs(args.Skip(1).ToArray());
+                case "pesi":
+                    return SoapServices.Pesi(args.Skip(1).ToArray());
                 default:
-                    Console.WriteLine("Commands: spreadsheet");
+                    Console.WriteLine("Commands: spreadsheet, indexs TITLE EDITORS ID, pesi NAME [GUID]");
                     return 1;
             }
         }

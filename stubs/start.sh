@@ -2,3 +2,10 @@
 # Starts the services the example and the tests use; each step does nothing when its service runs.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+
+# SOAP stand-in for IndExs and PESI (stubs/soap_server.py), port SOAP_STUB_PORT or 8072.
+SOAP_STUB_PORT=${SOAP_STUB_PORT:-8072}
+if ! (exec 3<>/dev/tcp/127.0.0.1/$SOAP_STUB_PORT) 2>/dev/null; then
+    SOAP_STUB_PORT=$SOAP_STUB_PORT setsid nohup python3 stubs/soap_server.py > /tmp/soap_server.log 2>&1 < /dev/null &
+    for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$SOAP_STUB_PORT) 2>/dev/null && break; sleep 0.1; done
+fi
