@@ -100,7 +100,7 @@ class Handler(BaseHTTPRequestHandler):
         except (ET.ParseError, IndexError):
             pass
         if answer is None:
-            self.reply(500, '<SOAP-ENV:Fault><faultcode>SOAP-ENV:Client</faultcode><faultstring>%s</faultstring></SOAP-ENV:Fault>'
+            self.reply(500, '<SOAP-ENV:Fault><faultcode>SOAP-ENV:Client</faultcode><faultstring>%s</faultstring><detail/></SOAP-ENV:Fault>'
                        % escape('No operation %s at %s' % (operation, self.path)))
         else:
             self.reply(200, answer)
