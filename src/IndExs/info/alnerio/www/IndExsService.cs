@@ -145,8 +145,6 @@ namespace DiversityWorkbench.IndExs.info.alnerio.www {
         private IndExs[] returnField;
         
         /// <remarks/>
-        
-        /// <remarks/>
         [global::System.Xml.Serialization.XmlElementAttribute("return")]
         public IndExs[] @return {
             get {
@@ -169,8 +167,6 @@ namespace DiversityWorkbench.IndExs.info.alnerio.www {
         private IndExs returnField;
         
         /// <remarks/>
-        
-        /// <remarks/>
         public IndExs @return {
             get {
                 return this.returnField;
@@ -190,8 +186,6 @@ namespace DiversityWorkbench.IndExs.info.alnerio.www {
     public partial class intarrayResponse {
         
         private int[] returnField;
-        
-        /// <remarks/>
         
         /// <remarks/>
         [global::System.Xml.Serialization.XmlElementAttribute("return")]
