@@ -2,3 +2,10 @@
 # Starts the services the example and the tests use; each step does nothing when its service runs.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+
+# Terminology stand-in (stubs/terminology_server.py), port TERMINOLOGY_PORT (8071)
+TERMINOLOGY_PORT=${TERMINOLOGY_PORT:-8071}
+if ! (exec 3<>/dev/tcp/127.0.0.1/$TERMINOLOGY_PORT) 2>/dev/null; then
+    TERMINOLOGY_PORT=$TERMINOLOGY_PORT setsid nohup python3 stubs/terminology_server.py > /tmp/terminology_server.log 2>&1 < /dev/null &
+    for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$TERMINOLOGY_PORT) 2>/dev/null && break; sleep 0.1; done
+fi
