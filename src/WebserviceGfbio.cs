@@ -140,9 +140,11 @@ namespace DiversityWorkbench
         public override void BuildUnitTree(string URI, TreeView TreeView)
         {
             Font FontName = new Font(System.Drawing.FontFamily.GenericSansSerif, (float)8.25, FontStyle.Bold);
-            // Cleared before loading so that a failed or empty response leaves no HTML link from
-            // an earlier record; AddNode sets it again from a uri or description leaf.
+            // Cleared before loading so that a failed or empty response leaves no HTML link or
+            // term from an earlier record; AddNode sets them again from a uri leaf and an
+            // untagged label.
             Webservice.UriCurrentHtmlRecord = "";
+            this._CurrentTerm = "";
             try
             {
                 string file = URI;
@@ -248,12 +250,6 @@ namespace DiversityWorkbench
                         }
                     }
                     else if (inXmlNode.ParentNode.Name == "uri")
-                    {
-                        // Both uri and description leaves set the HTML link, so whichever comes
-                        // later in the document wins.
-                        Webservice.UriCurrentHtmlRecord = inXmlNode.Value;
-                    }
-                    else if (inXmlNode.ParentNode.Name == "description")
                     {
                         Webservice.UriCurrentHtmlRecord = inXmlNode.Value;
                     }
@@ -395,10 +391,9 @@ namespace DiversityWorkbench
                     DataRow[] Rows = dtQuery.Select(UriFilter);
                     if (Rows.Length > 0)
                     {
-                        // Values has "label" and "uri" only when the record holds those elements;
-                        // otherwise the indexer throws and the inner catch skips the remaining
-                        // copies.
-                        if (Values["label"].Length > 0)
+                        // Values has "uri" only when the record holds that element; otherwise
+                        // the indexer throws and the inner catch skips the remaining copies.
+                        if (Values.ContainsKey("label") && Values["label"].Length > 0)
                         {
                             Rows[0]["label"] = Values["label"];
                         }
@@ -451,7 +446,8 @@ namespace DiversityWorkbench
                     DataRow DR = dtQuery.NewRow();
                     // This branch only runs on a table without rows; the new row and the copy of
                     // Values in _UnitValues are what the host reads for the record.
-                    DR["label"] = Values["label"];
+                    if (Values.ContainsKey("label"))
+                        DR["label"] = Values["label"];
                     if (Values.ContainsKey("description"))
                     {
                         DR["description"] = Values["description"];

@@ -509,6 +509,7 @@ namespace DiversityWorkbench
 
             initTable(DT);
 
+            UnitValues().Clear();
             getItemResults(URI, ref DT);
             foreach (KeyValuePair<string, string> P in _UnitValues)
             {
@@ -647,6 +648,7 @@ namespace DiversityWorkbench
             {
                 DiversityWorkbench.ExceptionHandling.WriteToErrorLogFile(ex);
             }
+            response.Close();
 
             var s = new JavaScriptSerializer();
             object json = s.DeserializeObject(Json);
