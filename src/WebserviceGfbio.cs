@@ -94,11 +94,12 @@ namespace DiversityWorkbench
         public virtual void AddAndBuildUnitTree(int ID, TreeView TreeView, ListBox ListBox, DataTable DtQuery)
         {
             string URI = this.UriXmlRecord() + ID.ToString();
+            this.BuildUnitTree(URI, TreeView);
             // Update in List
             if (DtQuery.Columns.Count > 0)
             {
                 // The first column of DtQuery is taken as the ID column; an ID not yet listed is
-                // appended with the current term as its text.
+                // appended with the term of the record just built as its text.
                 string Restriction = DtQuery.Columns[0].ColumnName + " = " + ID.ToString();
                 DataRow[] R = DtQuery.Select(Restriction);
                 if (R.Length == 0)
@@ -122,7 +123,6 @@ namespace DiversityWorkbench
                     i++;
                 }
             }
-            this.BuildUnitTree(URI, TreeView);
         }
 
         public override void BuildUnitTree(int ID, TreeView TreeView)

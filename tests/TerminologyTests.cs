@@ -77,8 +77,23 @@ namespace DiversityWorkbench.Tests
             Assert.Equal("Berlin", Root.Nodes[0].Nodes[0].Nodes[0].Text);
             Assert.Equal(BerlinUri, Webservice.UriCurrentHtmlRecord);
 
-            Service.BuildUnitTree(2867714, Tree);
+            Service.BuildUnitTree(2988507, Tree);
+            Assert.Equal("Paris", Tree.Nodes[0].Text.Trim());
+
+            DataTable Ids = new DataTable();
+            Ids.Columns.Add("ID", typeof(int));
+            Ids.Columns.Add("Term", typeof(string));
+            Ids.Rows.Add(2950159, "Berlin");
+            ListBox List = new ListBox { DataSource = Ids, DisplayMember = "Term" };
+            using (Form F = new Form())
+            {
+                F.Controls.Add(List);
+                F.Show();
+                Service.AddAndBuildUnitTree(2867714, Tree, List, Ids);
+            }
             Assert.Equal("Munich", Tree.Nodes[0].Text.Trim());
+            Assert.Equal("Munich", Ids.Rows[1]["Term"]);
+            Assert.Equal(1, List.SelectedIndex);
         }
 
         [Fact]
