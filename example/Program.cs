@@ -18,8 +18,10 @@ namespace Example
                     return SoapServices.Indexs(args.Skip(1).ToArray());
                 case "pesi":
                     return SoapServices.Pesi(args.Skip(1).ToArray());
+                case "terminology":
+                    return TerminologyExample.Run(args);
                 default:
-                    Console.WriteLine("Commands: spreadsheet, indexs TITLE EDITORS ID, pesi NAME [GUID]");
+                    Console.WriteLine("Commands: spreadsheet, indexs TITLE EDITORS ID, pesi NAME [GUID], terminology SERVICE TEXT");
                     return 1;
             }
         }
