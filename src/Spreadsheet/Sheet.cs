@@ -1,0 +1,416 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Npgsql;
+
+namespace DiversityWorkbench.Spreadsheet
+{
+    /// <summary>
+    /// The caller's description of a spreadsheet: a PostgreSQL database, its tables (the first
+    /// is the main table) and their columns. Builds the query of the page shown, reads it into
+    /// Data and writes the changes made in Data back.
+    /// </summary>
+    public class Sheet
+    {
+        #region Parameter
+
+        public string Name;
+        public ServerConnection ServerConnection;
+        public List<Table> Tables = new List<Table>();
+        public int MaxResults = 50;
+        public int Offset;
+
+        /// <summary>
+        /// The timeout of a query in seconds.
+        /// </summary>
+        public int Timeout = 30;
+        public bool ReadOnly;
+
+        /// <summary>
+        /// The project restriction (optional): the project table with its key and name,
+        /// and the main table's column holding the project.
+        /// </summary>
+        public string ProjectTable;
+        public string ProjectKeyColumn = "id";
+        public string ProjectNameColumn = "name";
+        public string ProjectColumn;
+        public bool RestrictToProject;
+        public object ProjectID;
+
+        /// <summary>
+        /// The map columns (optional): longitude and latitude in WGS84, TK25 sheet and quadrant.
+        /// </summary>
+        public Column LongitudeColumn;
+        public Column LatitudeColumn;
+        public Column TK25Column;
+        public Column QuadrantColumn;
+
+        /// <summary>
+        /// The column with the path or URL of a picture (optional).
+        /// </summary>
+        public Column ImageColumn;
+
+        /// <summary>
+        /// The caller's callback showing a dataset in its main form (optional); it gets the main table's key.
+        /// </summary>
+        public Action<object> ShowInMainForm;
+
+        public NpgsqlConnection Connection;
+
+        /// <summary>
+        /// The rows of the page shown: every shown column under its Alias, every shown table's key under its KeyAlias.
+        /// </summary>
+        public DataTable Data;
+
+        /// <summary>
+        /// The number of all rows matching the query.
+        /// </summary>
+        public long ResultCount;
+
+        #endregion
+
+        #region Construction
+
+        public Sheet(string Name, ServerConnection ServerConnection)
+        {
+            this.Name = Name;
+            this.ServerConnection = ServerConnection;
+        }
+
+        public Table AddTable(Table Table)
+        {
+            Table.Alias = "T" + this.Tables.Count.ToString();
+            this.Tables.Add(Table);
+            return Table;
+        }
+
+        #endregion
+
+        #region Tables and columns
+
+        public Table MainTable
+        {
+            get { return this.Tables[0]; }
+        }
+
+        /// <summary>
+        /// The shown tables, parents before their children.
+        /// </summary>
+        public List<Table> ShownTables()
+        {
+            return this.Tables.FindAll(T => T.IsShown);
+        }
+
+        public List<Column> ShownColumns()
+        {
+            List<Column> Columns = new List<Column>();
+            foreach (Table T in this.ShownTables())
+            {
+                Columns.AddRange(T.Columns);
+            }
+            return Columns;
+        }
+
+        /// <summary>
+        /// The shown column with the alias, null if there is none.
+        /// </summary>
+        public Column GetColumn(string Alias)
+        {
+            return this.ShownColumns().Find(C => C.Alias == Alias);
+        }
+
+        #endregion
+
+        #region Connection
+
+        /// <summary>
+        /// Opens the connection; throws when the database cannot be reached.
+        /// </summary>
+        public void Connect()
+        {
+            if (this.Connection != null)
+            {
+                this.Connection.Dispose();
+            }
+            this.Connection = null;
+            NpgsqlConnection C = new NpgsqlConnection(this.ServerConnection.ConnectionString);
+            C.Open();
+            this.Connection = C;
+        }
+
+        public bool IsConnected
+        {
+            get { return this.Connection != null && this.Connection.State == ConnectionState.Open; }
+        }
+
+        /// <summary>
+        /// The projects of the project table: columns ID and Name.
+        /// </summary>
+        public DataTable Projects()
+        {
+            NpgsqlCommand Command = new NpgsqlCommand("SELECT " + Quote(this.ProjectKeyColumn) + " AS \"ID\", " + Quote(this.ProjectNameColumn)
+                + " AS \"Name\" FROM " + Quote(this.ProjectTable) + " ORDER BY 2", this.Connection);
+            DataTable Projects = new DataTable();
+            new NpgsqlDataAdapter(Command).Fill(Projects);
+            return Projects;
+        }
+
+        #endregion
+
+        #region SQL
+
+        public static string Quote(string Identifier)
+        {
+            return "\"" + Identifier.Replace("\"", "\"\"") + "\"";
+        }
+
+        /// <summary>
+        /// The LIKE pattern of a filter: '*' stands for any text, '%', '_' and '\' are taken literally.
+        /// </summary>
+        public static string FilterPattern(string Filter)
+        {
+            return Filter.Replace("\\", "\\\\").Replace("%", "\\%").Replace("_", "\\_").Replace("*", "%");
+        }
+
+        /// <summary>
+        /// FROM, joins and WHERE of the query; the values of the conditions go into the command's parameters.
+        /// </summary>
+        private string FromAndWhere(NpgsqlCommand Command)
+        {
+            string SQL = " FROM " + Quote(this.MainTable.Name) + " " + this.MainTable.Alias;
+            foreach (Table T in this.ShownTables())
+            {
+                if (T.ParentTable != null)
+                {
+                    SQL += " LEFT JOIN " + Quote(T.Name) + " " + T.Alias + " ON " + T.Alias + "." + Quote(T.ParentKeyColumn)
+                        + " = " + T.ParentTable.Alias + "." + Quote(T.ParentTable.KeyColumn);
+                }
+            }
+            List<string> Conditions = new List<string>();
+            foreach (Column C in this.ShownColumns())
+            {
+                if (!string.IsNullOrEmpty(C.Filter))
+                {
+                    string Parameter = "@Filter" + Command.Parameters.Count.ToString();
+                    Conditions.Add("CAST(" + C.Table.Alias + "." + Quote(C.Name) + " AS text) ILIKE " + Parameter);
+                    Command.Parameters.AddWithValue(Parameter, FilterPattern(C.Filter));
+                }
+            }
+            if (this.RestrictToProject && this.ProjectID != null)
+            {
+                Conditions.Add(this.MainTable.Alias + "." + Quote(this.ProjectColumn) + " = @Project");
+                Command.Parameters.AddWithValue("@Project", this.ProjectID);
+            }
+            if (Conditions.Count > 0)
+            {
+                SQL += " WHERE " + string.Join(" AND ", Conditions);
+            }
+            return SQL;
+        }
+
+        /// <summary>
+        /// The query of the page: the shown columns and the keys of the shown tables.
+        /// </summary>
+        public NpgsqlCommand SelectCommand()
+        {
+            NpgsqlCommand Command = new NpgsqlCommand("", this.Connection);
+            Command.CommandTimeout = this.Timeout;
+            List<string> Select = new List<string>();
+            List<string> Keys = new List<string>();
+            foreach (Table T in this.ShownTables())
+            {
+                string Key = T.Alias + "." + Quote(T.KeyColumn);
+                Select.Add(Key + " AS " + Quote(T.KeyAlias));
+                Keys.Add(Key);
+                foreach (Column C in T.Columns)
+                {
+                    Select.Add(T.Alias + "." + Quote(C.Name) + " AS " + Quote(C.Alias));
+                }
+            }
+            Command.CommandText = "SELECT " + string.Join(", ", Select) + this.FromAndWhere(Command)
+                + " ORDER BY " + string.Join(", ", Keys) + " LIMIT @Limit OFFSET @Offset";
+            Command.Parameters.AddWithValue("@Limit", this.MaxResults);
+            Command.Parameters.AddWithValue("@Offset", this.Offset);
+            return Command;
+        }
+
+        /// <summary>
+        /// The number of all rows matching the query.
+        /// </summary>
+        public NpgsqlCommand CountCommand()
+        {
+            NpgsqlCommand Command = new NpgsqlCommand("", this.Connection);
+            Command.CommandTimeout = this.Timeout;
+            Command.CommandText = "SELECT COUNT(*)" + this.FromAndWhere(Command);
+            return Command;
+        }
+
+        #endregion
+
+        #region Query and paging
+
+        /// <summary>
+        /// Reads the page from Offset on into Data and the number of all matching rows into ResultCount.
+        /// </summary>
+        public void Query()
+        {
+            this.ResultCount = (long)this.CountCommand().ExecuteScalar();
+            DataTable Data = new DataTable();
+            new NpgsqlDataAdapter(this.SelectCommand()).Fill(Data);
+            this.Data = Data;
+        }
+
+        /// <summary>
+        /// Moves Offset to the next page; false on the last page.
+        /// </summary>
+        public bool NextPage()
+        {
+            if (this.Offset + this.MaxResults >= this.ResultCount)
+            {
+                return false;
+            }
+            this.Offset += this.MaxResults;
+            return true;
+        }
+
+        /// <summary>
+        /// Moves Offset to the page before; false on the first page.
+        /// </summary>
+        public bool PreviousPage()
+        {
+            if (this.Offset == 0)
+            {
+                return false;
+            }
+            this.Offset = Math.Max(0, this.Offset - this.MaxResults);
+            return true;
+        }
+
+        #endregion
+
+        #region Saving
+
+        public bool HasChanges
+        {
+            get { return this.Data != null && this.Data.GetChanges() != null; }
+        }
+
+        /// <summary>
+        /// Whether a row's value of the column is to be written: changed, or given in a new row.
+        /// </summary>
+        public static bool IsChanged(DataRow Row, Column Column)
+        {
+            if (Row.RowState == DataRowState.Added)
+            {
+                return !(Row[Column.Alias] is DBNull);
+            }
+            return Row.RowState == DataRowState.Modified
+                && !object.Equals(Row[Column.Alias, DataRowVersion.Original], Row[Column.Alias, DataRowVersion.Current]);
+        }
+
+        /// <summary>
+        /// Writes the changes of Data in one transaction: a changed value updates its table's row by key;
+        /// a value of a table whose row is missing (and a new row's main table) inserts that row with
+        /// the parent's key. Returns the number of rows written.
+        /// </summary>
+        public int SaveChanges()
+        {
+            int Written = 0;
+            List<KeyValuePair<DataRow, string>> NewKeys = new List<KeyValuePair<DataRow, string>>();
+            NpgsqlTransaction Transaction = this.Connection.BeginTransaction();
+            try
+            {
+                foreach (DataRow R in this.Data.Rows)
+                {
+                    if (R.RowState != DataRowState.Modified && R.RowState != DataRowState.Added)
+                    {
+                        continue;
+                    }
+                    foreach (Table T in this.ShownTables())
+                    {
+                        List<Column> Changed = T.Columns.FindAll(C => IsChanged(R, C));
+                        if (!(R[T.KeyAlias] is DBNull))
+                        {
+                            if (Changed.Count > 0)
+                            {
+                                this.Update(T, R, Changed, Transaction);
+                                Written++;
+                            }
+                        }
+                        else if (Changed.Count > 0 || T.ParentTable == null)
+                        {
+                            Written += this.Insert(T, R, Changed, Transaction, NewKeys);
+                        }
+                    }
+                }
+                Transaction.Commit();
+            }
+            catch (Exception)
+            {
+                Transaction.Rollback();
+                foreach (KeyValuePair<DataRow, string> K in NewKeys)
+                {
+                    K.Key[K.Value] = DBNull.Value;
+                }
+                throw;
+            }
+            this.Data.AcceptChanges();
+            return Written;
+        }
+
+        private void Update(Table Table, DataRow Row, List<Column> Columns, NpgsqlTransaction Transaction)
+        {
+            NpgsqlCommand Command = new NpgsqlCommand("", this.Connection, Transaction);
+            List<string> Set = new List<string>();
+            foreach (Column C in Columns)
+            {
+                string Parameter = "@Value" + Set.Count.ToString();
+                Set.Add(Quote(C.Name) + " = " + Parameter);
+                Command.Parameters.AddWithValue(Parameter, Row[C.Alias]);
+            }
+            Command.CommandText = "UPDATE " + Quote(Table.Name) + " SET " + string.Join(", ", Set) + " WHERE " + Quote(Table.KeyColumn) + " = @Key";
+            Command.Parameters.AddWithValue("@Key", Row[Table.KeyAlias]);
+            Command.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Inserts the table's row with the values of the columns and the parent's key (inserting
+        /// a missing parent row first) and keeps the new key in the row. Returns the number of rows inserted.
+        /// </summary>
+        private int Insert(Table Table, DataRow Row, List<Column> Columns, NpgsqlTransaction Transaction, List<KeyValuePair<DataRow, string>> NewKeys)
+        {
+            int Inserted = 1;
+            NpgsqlCommand Command = new NpgsqlCommand("", this.Connection, Transaction);
+            List<string> Names = new List<string>();
+            List<object> Values = new List<object>();
+            if (Table.ParentTable != null)
+            {
+                if (Row[Table.ParentTable.KeyAlias] is DBNull)
+                {
+                    Inserted += this.Insert(Table.ParentTable, Row, new List<Column>(), Transaction, NewKeys);
+                }
+                Names.Add(Quote(Table.ParentKeyColumn));
+                Values.Add(Row[Table.ParentTable.KeyAlias]);
+            }
+            foreach (Column C in Columns)
+            {
+                Names.Add(Quote(C.Name));
+                Values.Add(Row[C.Alias]);
+            }
+            List<string> Parameters = new List<string>();
+            foreach (object V in Values)
+            {
+                Parameters.Add("@Value" + Parameters.Count.ToString());
+                Command.Parameters.AddWithValue(Parameters[Parameters.Count - 1], V);
+            }
+            Command.CommandText = "INSERT INTO " + Quote(Table.Name)
+                + (Names.Count == 0 ? " DEFAULT VALUES" : " (" + string.Join(", ", Names) + ") VALUES (" + string.Join(", ", Parameters) + ")")
+                + " RETURNING " + Quote(Table.KeyColumn);
+            Row[Table.KeyAlias] = Command.ExecuteScalar();
+            NewKeys.Add(new KeyValuePair<DataRow, string>(Row, Table.KeyAlias));
+            return Inserted;
+        }
+
+        #endregion
+    }
+}
