@@ -13,6 +13,8 @@ namespace Example
             string Command = args.Length > 0 ? args[0] : "spreadsheet";
             switch (Command)
             {
+                case "spreadsheet":
+                    return SpreadsheetExample.Run(args);
                 default:
                     Console.WriteLine("Commands: spreadsheet");
                     return 1;

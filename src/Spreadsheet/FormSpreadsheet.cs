@@ -8,11 +8,285 @@ namespace DiversityWorkbench.Spreadsheet
 {
     public partial class FormSpreadsheet : Form
     {
+        #region Parameter
+
+        private Sheet _Sheet;
+        private Font _FontChanged;
+
+        #endregion
+
         #region Construction
 
-        public FormSpreadsheet()
+        public FormSpreadsheet(Sheet Sheet)
         {
             InitializeComponent();
+            this._Sheet = Sheet;
+            this._FontChanged = new Font(this.dataGridView.DefaultCellStyle.Font, FontStyle.Bold);
+            this.Text = Sheet.Name;
+            this.numericUpDownMaxResults.Value = Sheet.MaxResults;
+            this.checkBoxProject.Visible = Sheet.ProjectTable != null;
+            this.labelProject.Visible = Sheet.ProjectTable != null;
+            this.comboBoxProject.Visible = Sheet.ProjectTable != null;
+            this.dataGridView.AutoGenerateColumns = false;
+            this.dataGridViewFilter.EnableHeadersVisualStyles = false;
+            this.BuildGrids();
+            this.SetReadOnly();
+        }
+
+        #endregion
+
+        #region Grids
+
+        /// <summary>
+        /// Builds the columns of the filter grid, the data grid and the adding grid (one for each
+        /// shown column, its Column in the Tag) and the table markers.
+        /// </summary>
+        private void BuildGrids()
+        {
+            DataGridView[] Grids = new DataGridView[] { this.dataGridViewFilter, this.dataGridView, this.dataGridViewAdding };
+            this.dataGridView.DataSource = null;
+            foreach (DataGridView Grid in Grids)
+            {
+                Grid.Rows.Clear();
+                Grid.Columns.Clear();
+                foreach (Column C in this._Sheet.ShownColumns())
+                {
+                    DataGridViewTextBoxColumn GridColumn = new DataGridViewTextBoxColumn();
+                    GridColumn.Name = C.Alias;
+                    GridColumn.HeaderText = C.DisplayText;
+                    GridColumn.Width = C.Width;
+                    GridColumn.Tag = C;
+                    GridColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+                    GridColumn.HeaderCell.Style.BackColor = C.Table.Color;
+                    Grid.Columns.Add(GridColumn);
+                }
+            }
+            foreach (DataGridViewColumn GridColumn in this.dataGridView.Columns)
+            {
+                GridColumn.DataPropertyName = GridColumn.Name;
+            }
+            this.dataGridViewFilter.Rows.Add();
+            foreach (DataGridViewColumn GridColumn in this.dataGridViewFilter.Columns)
+            {
+                this.dataGridViewFilter.Rows[0].Cells[GridColumn.Index].Value = ((Column)GridColumn.Tag).Filter;
+            }
+            this.dataGridViewAdding.Rows.Add();
+            this.dataGridView.DataSource = this._Sheet.Data;
+            this.BuildTableMarkers();
+        }
+
+        /// <summary>
+        /// One label for each shown table with columns, in its colour, its Table in the Tag.
+        /// </summary>
+        private void BuildTableMarkers()
+        {
+            this.panelTableMarker.Controls.Clear();
+            foreach (Table T in this._Sheet.ShownTables())
+            {
+                if (T.Columns.Count == 0)
+                {
+                    continue;
+                }
+                Label Marker = new Label();
+                Marker.Text = T.DisplayText;
+                Marker.BackColor = T.Color;
+                Marker.Tag = T;
+                Marker.TextAlign = ContentAlignment.MiddleCenter;
+                Marker.BorderStyle = BorderStyle.FixedSingle;
+                Marker.AutoEllipsis = true;
+                Marker.ContextMenuStrip = this.contextMenuStripTableMarker;
+                this.panelTableMarker.Controls.Add(Marker);
+            }
+            this.LayoutTableMarkers();
+        }
+
+        /// <summary>
+        /// Puts each table marker over its columns and keeps the filter grid and the adding grid
+        /// in step with the data grid's horizontal scrolling.
+        /// </summary>
+        private void LayoutTableMarkers()
+        {
+            if (this.dataGridViewFilter.Columns.Count == 0)
+            {
+                return;
+            }
+            int Scroll = this.dataGridView.HorizontalScrollingOffset;
+            if (this.dataGridViewFilter.HorizontalScrollingOffset != Scroll)
+            {
+                this.dataGridViewFilter.HorizontalScrollingOffset = Scroll;
+            }
+            if (this.dataGridViewAdding.HorizontalScrollingOffset != Scroll)
+            {
+                this.dataGridViewAdding.HorizontalScrollingOffset = Scroll;
+            }
+            int X = -Scroll;
+            foreach (Control Marker in this.panelTableMarker.Controls)
+            {
+                int Width = 0;
+                foreach (Column C in ((Table)Marker.Tag).Columns)
+                {
+                    Width += this.dataGridViewFilter.Columns[C.Alias].Width;
+                }
+                Marker.SetBounds(X, 0, Width, this.panelTableMarker.Height);
+                X += Width;
+            }
+        }
+
+        private void ShowColumnToolTip(DataGridView Grid, DataGridViewCellEventArgs e)
+        {
+            if (e.ColumnIndex < 0)
+            {
+                return;
+            }
+            Column C = (Column)Grid.Columns[e.ColumnIndex].Tag;
+            string Text = C.Table.DisplayText + ": " + C.DisplayText + (string.IsNullOrEmpty(C.Description) ? "" : "\r\n" + C.Description);
+            if (e.RowIndex < 0)
+            {
+                Grid.Columns[e.ColumnIndex].HeaderCell.ToolTipText = Text;
+            }
+            else
+            {
+                Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = Text;
+            }
+        }
+
+        private void ShowDataError(DataGridViewDataErrorEventArgs e)
+        {
+            MessageBox.Show(e.Exception.Message, "Invalid value", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            e.ThrowException = false;
+            e.Cancel = true;
+        }
+
+        #endregion
+
+        #region Query
+
+        /// <summary>
+        /// Reads the page from Offset on after unsaved changes are dealt with; when the user cancels,
+        /// the sheet stays at PreviousOffset.
+        /// </summary>
+        private void QueryPage(int PreviousOffset, int Offset)
+        {
+            if (!this.ChangesHandled())
+            {
+                this._Sheet.Offset = PreviousOffset;
+                return;
+            }
+            this._Sheet.Offset = Offset;
+            if (!this._Sheet.IsConnected)
+            {
+                this.buttonConnect_Click(this.buttonConnect, EventArgs.Empty);
+                if (!this._Sheet.IsConnected)
+                {
+                    return;
+                }
+            }
+            try
+            {
+                this.Cursor = Cursors.WaitCursor;
+                this._Sheet.Query();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Query failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+            }
+            this.dataGridView.DataSource = this._Sheet.Data;
+            int Rows = this._Sheet.Data.Rows.Count;
+            this.labelResultRange.Text = Rows == 0 ? "0" : (this._Sheet.Offset + 1).ToString() + " - " + (this._Sheet.Offset + Rows).ToString();
+            this.labelResultMax.Text = this._Sheet.ResultCount.ToString();
+            this.LayoutTableMarkers();
+        }
+
+        private void FillProjects()
+        {
+            if (this._Sheet.ProjectTable == null)
+            {
+                return;
+            }
+            this.comboBoxProject.DataSource = this._Sheet.Projects();
+            this.comboBoxProject.DisplayMember = "Name";
+            this.comboBoxProject.ValueMember = "ID";
+            if (this._Sheet.ProjectID != null)
+            {
+                this.comboBoxProject.SelectedValue = this._Sheet.ProjectID;
+            }
+        }
+
+        #endregion
+
+        #region Saving
+
+        /// <summary>
+        /// Asks whether to save unsaved changes (Yes, No, Cancel); false when the user cancels or saving fails.
+        /// </summary>
+        private bool ChangesHandled()
+        {
+            this.dataGridView.EndEdit();
+            if (!this._Sheet.HasChanges)
+            {
+                return true;
+            }
+            switch (MessageBox.Show("Save the changes?", this.Text, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+            {
+                case DialogResult.Yes:
+                    return this.SaveData();
+                case DialogResult.No:
+                    this._Sheet.Data.RejectChanges();
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        private bool SaveData()
+        {
+            this.dataGridView.EndEdit();
+            if (!this._Sheet.HasChanges)
+            {
+                return true;
+            }
+            try
+            {
+                this._Sheet.SaveChanges();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Saving failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            finally
+            {
+                this.dataGridView.Invalidate();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Shows the sheet's read-only state: no edit, add, remove or save while it is set.
+        /// </summary>
+        private void SetReadOnly()
+        {
+            bool ReadOnly = this._Sheet.ReadOnly;
+            this.dataGridView.ReadOnly = ReadOnly;
+            if (!ReadOnly)
+            {
+                foreach (DataGridViewColumn GridColumn in this.dataGridView.Columns)
+                {
+                    GridColumn.ReadOnly = ((Column)GridColumn.Tag).ReadOnly;
+                }
+            }
+            this.tableLayoutPanelAdding.Enabled = !ReadOnly;
+            this.buttonSaveData.Enabled = !ReadOnly;
+            this.buttonEdit.Enabled = !ReadOnly;
+            this.toolStripMenuItemRemove.Enabled = !ReadOnly;
+            this.transferValuesToClipboardToolStripMenuItem.Enabled = !ReadOnly;
+            this.insertValesFromClipboardToolStripMenuItem.Enabled = !ReadOnly;
+            this.buttonReadOnly.Image = ReadOnly ? DiversityWorkbench.Properties.Resources.Speadsheet : DiversityWorkbench.Properties.Resources.EditInSpeadsheet;
         }
 
         #endregion
@@ -21,14 +295,35 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonPrevious_Click(object sender, System.EventArgs e)
         {
+            int Offset = this._Sheet.Offset;
+            if (this._Sheet.PreviousPage())
+            {
+                this.QueryPage(Offset, this._Sheet.Offset);
+            }
         }
 
         private void buttonConnect_Click(object sender, System.EventArgs e)
         {
+            try
+            {
+                this._Sheet.Connect();
+                this.buttonConnect.Image = DiversityWorkbench.Properties.Resources.Postgres;
+                this.FillProjects();
+            }
+            catch (Exception ex)
+            {
+                this.buttonConnect.Image = DiversityWorkbench.Properties.Resources.NoDatabase;
+                MessageBox.Show(ex.Message, "Connection failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void buttonNext_Click(object sender, System.EventArgs e)
         {
+            int Offset = this._Sheet.Offset;
+            if (this._Sheet.NextPage())
+            {
+                this.QueryPage(Offset, this._Sheet.Offset);
+            }
         }
 
         private void comboBoxReplaceWith_DropDown(object sender, System.EventArgs e)
@@ -57,10 +352,15 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void numericUpDownMaxResults_ValueChanged(object sender, System.EventArgs e)
         {
+            if (this._Sheet != null)
+            {
+                this._Sheet.MaxResults = (int)this.numericUpDownMaxResults.Value;
+            }
         }
 
         private void buttonStart_Click(object sender, System.EventArgs e)
         {
+            this.QueryPage(this._Sheet.Offset, 0);
         }
 
         private void pictureBoxImage_Click(object sender, System.EventArgs e)
@@ -89,6 +389,10 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void comboBoxProject_SelectionChangeCommitted(object sender, System.EventArgs e)
         {
+            this._Sheet.ProjectID = this.comboBoxProject.SelectedValue;
+            this._Sheet.RestrictToProject = true;
+            this.checkBoxProject.Checked = true;
+            this.QueryPage(this._Sheet.Offset, 0);
         }
 
         private void buttonExport_Click(object sender, System.EventArgs e)
@@ -113,6 +417,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonSaveData_Click(object sender, System.EventArgs e)
         {
+            this.SaveData();
         }
 
         private void buttonGetSQL_Click(object sender, System.EventArgs e)
@@ -165,6 +470,15 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void checkBoxProject_Click(object sender, System.EventArgs e)
         {
+            this._Sheet.RestrictToProject = this.checkBoxProject.Checked;
+            if (this._Sheet.ProjectID == null)
+            {
+                this._Sheet.ProjectID = this.comboBoxProject.SelectedValue;
+            }
+            if (this._Sheet.IsConnected)
+            {
+                this.QueryPage(this._Sheet.Offset, 0);
+            }
         }
 
         private void checkBoxMarkColumnRange_Click(object sender, System.EventArgs e)
@@ -181,6 +495,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridViewAdding_CellMouseEnter(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            this.ShowColumnToolTip(this.dataGridViewAdding, e);
         }
 
         private void dataGridViewAdding_CellValueChanged(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
@@ -189,6 +504,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridViewAdding_DataError(object sender, System.Windows.Forms.DataGridViewDataErrorEventArgs e)
         {
+            this.ShowDataError(e);
         }
 
         private void removeToolStripMenuItem1_Click(object sender, System.EventArgs e)
@@ -205,6 +521,18 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridView_CellFormatting(object sender, System.Windows.Forms.DataGridViewCellFormattingEventArgs e)
         {
+            if (e.ColumnIndex < 0 || e.RowIndex < 0)
+            {
+                return;
+            }
+            Column C = (Column)this.dataGridView.Columns[e.ColumnIndex].Tag;
+            e.CellStyle.BackColor = C.Table.Color;
+            DataRowView V = this.dataGridView.Rows[e.RowIndex].DataBoundItem as DataRowView;
+            if (V != null && Sheet.IsChanged(V.Row, C))
+            {
+                e.CellStyle.ForeColor = Color.Red;
+                e.CellStyle.Font = this._FontChanged;
+            }
         }
 
         private void dataGridView_CellMouseDown(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
@@ -213,6 +541,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridView_CellMouseEnter(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            this.ShowColumnToolTip(this.dataGridView, e);
         }
 
         private void dataGridView_CellMouseUp(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
@@ -221,22 +550,51 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridView_CellValueChanged(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+            DataRowView V = this.dataGridView.Rows[e.RowIndex].DataBoundItem as DataRowView;
+            if (V != null)
+            {
+                V.EndEdit();
+            }
+            this.dataGridView.InvalidateRow(e.RowIndex);
         }
 
         private void dataGridView_DataError(object sender, System.Windows.Forms.DataGridViewDataErrorEventArgs e)
         {
+            this.ShowDataError(e);
         }
 
         private void dataGridView_RowHeaderMouseClick(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
         {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+            this.dataGridView.ClearSelection();
+            foreach (DataGridViewCell Cell in this.dataGridView.Rows[e.RowIndex].Cells)
+            {
+                Cell.Selected = true;
+            }
         }
 
         private void dataGridView_RowPostPaint(object sender, System.Windows.Forms.DataGridViewRowPostPaintEventArgs e)
         {
+            string Number = (this._Sheet.Offset + e.RowIndex + 1).ToString();
+            using (Brush B = new SolidBrush(this.dataGridView.RowHeadersDefaultCellStyle.ForeColor))
+            {
+                e.Graphics.DrawString(Number, this.dataGridView.RowHeadersDefaultCellStyle.Font, B, e.RowBounds.Left + 2, e.RowBounds.Top + 3);
+            }
         }
 
         private void dataGridView_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
         {
+            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
+            {
+                this.LayoutTableMarkers();
+            }
         }
 
         private void dataGridView_SelectionChanged(object sender, System.EventArgs e)
@@ -245,6 +603,27 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridView_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
+            if (e.KeyCode == Keys.Delete && !this.dataGridView.ReadOnly)
+            {
+                foreach (DataGridViewCell Cell in this.dataGridView.SelectedCells)
+                {
+                    if (!Cell.ReadOnly)
+                    {
+                        Cell.Value = DBNull.Value;
+                    }
+                }
+                e.Handled = true;
+            }
+            else if (e.Control && e.KeyCode == Keys.C)
+            {
+                this.copyValuesToClipboardToolStripMenuItem_Click(sender, e);
+                e.Handled = true;
+            }
+            else if (e.Control && e.KeyCode == Keys.V && !this.dataGridView.ReadOnly)
+            {
+                this.insertValesFromClipboardToolStripMenuItem_Click(sender, e);
+                e.Handled = true;
+            }
         }
 
         private void toolStripMenuItemRemove_Click(object sender, System.EventArgs e)
@@ -269,38 +648,82 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonFilter_Click(object sender, System.EventArgs e)
         {
+            this.dataGridViewFilter.EndEdit();
+            this.QueryPage(this._Sheet.Offset, 0);
         }
 
         private void toolStripMenuItemClear_Click(object sender, System.EventArgs e)
         {
+            foreach (DataGridViewCell Cell in this.dataGridViewFilter.Rows[0].Cells)
+            {
+                ((Column)this.dataGridViewFilter.Columns[Cell.ColumnIndex].Tag).Filter = "";
+                Cell.Value = "";
+            }
         }
 
         private void dataGridViewFilter_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            if (e.ColumnIndex < 0)
+            {
+                return;
+            }
+            this.dataGridView.ClearSelection();
+            foreach (DataGridViewRow R in this.dataGridView.Rows)
+            {
+                R.Cells[e.ColumnIndex].Selected = true;
+            }
         }
 
         private void dataGridViewFilter_CellDoubleClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            if (e.ColumnIndex < 0 || e.RowIndex < 0)
+            {
+                return;
+            }
+            this.dataGridViewFilter.ReadOnly = false;
+            this.dataGridViewFilter.CurrentCell = this.dataGridViewFilter.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            this.dataGridViewFilter.BeginEdit(true);
         }
 
         private void dataGridViewFilter_CellEndEdit(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            object Value = this.dataGridViewFilter.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            ((Column)this.dataGridViewFilter.Columns[e.ColumnIndex].Tag).Filter = Value == null ? "" : Value.ToString();
+            this.dataGridViewFilter.ReadOnly = true;
         }
 
         private void dataGridViewFilter_CellMouseEnter(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            this.ShowColumnToolTip(this.dataGridViewFilter, e);
         }
 
         private void dataGridViewFilter_ColumnWidthChanged(object sender, System.Windows.Forms.DataGridViewColumnEventArgs e)
         {
+            ((Column)e.Column.Tag).Width = e.Column.Width;
+            if (this.dataGridView.Columns.Count > e.Column.Index)
+            {
+                this.dataGridView.Columns[e.Column.Index].Width = e.Column.Width;
+            }
+            if (this.dataGridViewAdding.Columns.Count > e.Column.Index)
+            {
+                this.dataGridViewAdding.Columns[e.Column.Index].Width = e.Column.Width;
+            }
+            this.LayoutTableMarkers();
         }
 
         private void dataGridViewFilter_DataError(object sender, System.Windows.Forms.DataGridViewDataErrorEventArgs e)
         {
+            this.ShowDataError(e);
         }
 
         private void removeToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            DataGridViewCell Cell = this.dataGridViewFilter.CurrentCell;
+            if (Cell != null)
+            {
+                ((Column)this.dataGridViewFilter.Columns[Cell.ColumnIndex].Tag).Filter = "";
+                Cell.Value = "";
+            }
         }
 
         private void buttonTimeout_Click(object sender, System.EventArgs e)
@@ -309,18 +732,42 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonReadOnly_Click(object sender, System.EventArgs e)
         {
+            this._Sheet.ReadOnly = !this._Sheet.ReadOnly;
+            this.SetReadOnly();
         }
 
         private void removeTableToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            Control Marker = this.contextMenuStripTableMarker.SourceControl;
+            Table T = Marker == null ? null : Marker.Tag as Table;
+            if (T == null || T.ParentTable == null || !this.ChangesHandled())
+            {
+                return;
+            }
+            T.Shown = false;
+            this.BuildGrids();
+            if (this._Sheet.Data != null)
+            {
+                this.QueryPage(this._Sheet.Offset, this._Sheet.Offset);
+            }
         }
 
         private void FormSpreadsheet_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
+            if (!this.ChangesHandled())
+            {
+                e.Cancel = true;
+                return;
+            }
+            if (this._Sheet.Connection != null)
+            {
+                this._Sheet.Connection.Close();
+            }
         }
 
         private void FormSpreadsheet_SizeChanged(object sender, System.EventArgs e)
         {
+            this.LayoutTableMarkers();
         }
 
         #endregion
