@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace DiversityWorkbench.Spreadsheet
@@ -111,14 +112,8 @@ namespace DiversityWorkbench.Spreadsheet
                 return;
             }
             int Scroll = this.dataGridView.HorizontalScrollingOffset;
-            if (this.dataGridViewFilter.HorizontalScrollingOffset != Scroll)
-            {
-                this.dataGridViewFilter.HorizontalScrollingOffset = Scroll;
-            }
-            if (this.dataGridViewAdding.HorizontalScrollingOffset != Scroll)
-            {
-                this.dataGridViewAdding.HorizontalScrollingOffset = Scroll;
-            }
+            ScrollHorizontally(this.dataGridViewFilter, Scroll);
+            ScrollHorizontally(this.dataGridViewAdding, Scroll);
             int X = -Scroll;
             foreach (Control Marker in this.panelTableMarker.Controls)
             {
@@ -129,6 +124,26 @@ namespace DiversityWorkbench.Spreadsheet
                 }
                 Marker.SetBounds(X, 0, Width, this.panelTableMarker.Height);
                 X += Width;
+            }
+        }
+
+        /// <summary>
+        /// Scrolls the grid to the offset. Mono moves a grid's columns only in the handler of its scroll bar.
+        /// </summary>
+        private static void ScrollHorizontally(DataGridView Grid, int Offset)
+        {
+            if (Grid.HorizontalScrollingOffset == Offset)
+            {
+                return;
+            }
+            MethodInfo OnScroll = typeof(DataGridView).GetMethod("OnHScrollBarScroll", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (OnScroll != null)
+            {
+                OnScroll.Invoke(Grid, new object[] { Grid, new ScrollEventArgs(ScrollEventType.ThumbPosition, Offset) });
+            }
+            else
+            {
+                Grid.HorizontalScrollingOffset = Offset;
             }
         }
 
@@ -198,7 +213,7 @@ namespace DiversityWorkbench.Spreadsheet
             this.dataGridView.DataSource = this._Sheet.Data;
             int Rows = this._Sheet.Data.Rows.Count;
             this.labelResultRange.Text = Rows == 0 ? "0" : (this._Sheet.Offset + 1).ToString() + " - " + (this._Sheet.Offset + Rows).ToString();
-            this.labelResultMax.Text = this._Sheet.ResultCount.ToString();
+            this.labelResultMax.Text = "of " + this._Sheet.ResultCount.ToString();
             this.LayoutTableMarkers();
         }
 
@@ -585,7 +600,7 @@ namespace DiversityWorkbench.Spreadsheet
             string Number = (this._Sheet.Offset + e.RowIndex + 1).ToString();
             using (Brush B = new SolidBrush(this.dataGridView.RowHeadersDefaultCellStyle.ForeColor))
             {
-                e.Graphics.DrawString(Number, this.dataGridView.RowHeadersDefaultCellStyle.Font, B, e.RowBounds.Left + 2, e.RowBounds.Top + 3);
+                e.Graphics.DrawString(Number, this.dataGridView.RowHeadersDefaultCellStyle.Font, B, e.RowBounds.Left + 16, e.RowBounds.Top + 3);
             }
         }
 

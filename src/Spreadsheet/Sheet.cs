@@ -290,9 +290,27 @@ namespace DiversityWorkbench.Spreadsheet
 
         #region Saving
 
+        /// <summary>
+        /// Whether a value of Data differs from the database.
+        /// </summary>
         public bool HasChanges
         {
-            get { return this.Data != null && this.Data.GetChanges() != null; }
+            get
+            {
+                if (this.Data == null)
+                {
+                    return false;
+                }
+                List<Column> Columns = this.ShownColumns();
+                foreach (DataRow R in this.Data.Rows)
+                {
+                    if (Columns.Exists(C => IsChanged(R, C)))
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
         }
 
         /// <summary>
@@ -302,10 +320,23 @@ namespace DiversityWorkbench.Spreadsheet
         {
             if (Row.RowState == DataRowState.Added)
             {
-                return !(Row[Column.Alias] is DBNull);
+                return !(Value(Row, Column, DataRowVersion.Current) is DBNull);
             }
             return Row.RowState == DataRowState.Modified
-                && !object.Equals(Row[Column.Alias, DataRowVersion.Original], Row[Column.Alias, DataRowVersion.Current]);
+                && !object.Equals(Value(Row, Column, DataRowVersion.Original), Value(Row, Column, DataRowVersion.Current));
+        }
+
+        /// <summary>
+        /// The row's value of the column, an empty text taken as no value.
+        /// </summary>
+        public static object Value(DataRow Row, Column Column, DataRowVersion Version)
+        {
+            object Value = Row[Column.Alias, Version];
+            if (Value is string && ((string)Value).Length == 0)
+            {
+                return DBNull.Value;
+            }
+            return Value;
         }
 
         /// <summary>
@@ -366,7 +397,7 @@ namespace DiversityWorkbench.Spreadsheet
             {
                 string Parameter = "@Value" + Set.Count.ToString();
                 Set.Add(Quote(C.Name) + " = " + Parameter);
-                Command.Parameters.AddWithValue(Parameter, Row[C.Alias]);
+                Command.Parameters.AddWithValue(Parameter, Value(Row, C, DataRowVersion.Current));
             }
             Command.CommandText = "UPDATE " + Quote(Table.Name) + " SET " + string.Join(", ", Set) + " WHERE " + Quote(Table.KeyColumn) + " = @Key";
             Command.Parameters.AddWithValue("@Key", Row[Table.KeyAlias]);
@@ -395,7 +426,7 @@ namespace DiversityWorkbench.Spreadsheet
             foreach (Column C in Columns)
             {
                 Names.Add(Quote(C.Name));
-                Values.Add(Row[C.Alias]);
+                Values.Add(Value(Row, C, DataRowVersion.Current));
             }
             List<string> Parameters = new List<string>();
             foreach (object V in Values)
