@@ -1,0 +1,241 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using DiversityWorkbench.Spreadsheet;
+using Npgsql;
+using Xunit;
+
+namespace DiversityWorkbench.Tests
+{
+    /// <summary>
+    /// A fresh database spreadsheet_test from example/schema.sql, on the server example/App.config names.
+    /// </summary>
+    public class SpreadsheetDatabase
+    {
+        public ServerConnection Connection;
+
+        public SpreadsheetDatabase()
+        {
+            string Root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(Root, "example", "schema.sql")))
+            {
+                Root = Path.GetDirectoryName(Root.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            XmlDocument Config = new XmlDocument();
+            Config.Load(Path.Combine(Root, "example", "App.config"));
+            Func<string, string> Setting = Key => Config.SelectSingleNode("//appSettings/add[@key='" + Key + "']/@value").Value;
+            this.Connection = new ServerConnection(Setting("SpreadsheetHost"), int.Parse(Setting("SpreadsheetPort")), "postgres",
+                Setting("SpreadsheetLogin"), Setting("SpreadsheetPassword"));
+            this.Execute("DROP DATABASE IF EXISTS spreadsheet_test WITH (FORCE)");
+            this.Execute("CREATE DATABASE spreadsheet_test");
+            this.Connection.DatabaseName = "spreadsheet_test";
+            this.Execute(File.ReadAllText(Path.Combine(Root, "example", "schema.sql")));
+        }
+
+        public object Execute(string SQL)
+        {
+            using (NpgsqlConnection C = new NpgsqlConnection(this.Connection.ConnectionString))
+            {
+                C.Open();
+                return new NpgsqlCommand(SQL, C).ExecuteScalar();
+            }
+        }
+    }
+
+    public class SpreadsheetTests : IClassFixture<SpreadsheetDatabase>
+    {
+        private SpreadsheetDatabase _Database;
+
+        public SpreadsheetTests(SpreadsheetDatabase Database)
+        {
+            this._Database = Database;
+        }
+
+        private Sheet BuildSheet()
+        {
+            Sheet Sheet = new Sheet("Observations", this._Database.Connection);
+            Table Observation = Sheet.AddTable(new Table("observation", "Observation", Color.LightYellow, "id"));
+            Observation.AddColumn("taxon", "Taxon", null);
+            Observation.AddColumn("individuals", "Individuals", null);
+            Observation.AddColumn("project_id", "Project", null);
+            Table Identification = Sheet.AddTable(new Table("identification", "Identification", Color.LightGreen, "id", Observation, "observation_id"));
+            Identification.AddColumn("remark", "Remark", null);
+            Sheet.ProjectTable = "project";
+            Sheet.ProjectColumn = "project_id";
+            return Sheet;
+        }
+
+        private static T Get<T>(Form Form, string Name)
+        {
+            return (T)typeof(FormSpreadsheet).GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+        }
+
+        private static void Raise(Form Form, string Handler, EventArgs e)
+        {
+            typeof(FormSpreadsheet).GetMethod(Handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { Form, e });
+        }
+
+        private static string Click(Form Form, string Button)
+        {
+            Get<Button>(Form, Button).PerformClick();
+            Application.DoEvents();
+            return Get<Label>(Form, "labelResultRange").Text + " " + Get<Label>(Form, "labelResultMax").Text;
+        }
+
+        [Fact]
+        public void WindowQueriesPagesFiltersSavesAndAsksOnClosing()
+        {
+            Sheet Sheet = this.BuildSheet();
+            Sheet.MaxResults = 5;
+            FormSpreadsheet Form = new FormSpreadsheet(Sheet);
+            Form.Show();
+            Application.DoEvents();
+            Click(Form, "buttonConnect");
+            Assert.Equal("1 - 5 of 13", Click(Form, "buttonStart"));
+            Assert.Equal("6 - 10 of 13", Click(Form, "buttonNext"));
+            Assert.Equal("1 - 5 of 13", Click(Form, "buttonPrevious"));
+
+            Get<ComboBox>(Form, "comboBoxProject").SelectedIndex = 1;
+            Raise(Form, "comboBoxProject_SelectionChangeCommitted", EventArgs.Empty);
+            Assert.Equal("1 - 5 of 5", Click(Form, "buttonStart"));
+            Get<CheckBox>(Form, "checkBoxProject").Checked = false;
+            Raise(Form, "checkBoxProject_Click", EventArgs.Empty);
+            Assert.Equal("1 - 5 of 13", Click(Form, "buttonStart"));
+
+            DataGridView Filter = Get<DataGridView>(Form, "dataGridViewFilter");
+            Raise(Form, "dataGridViewFilter_CellDoubleClick", new DataGridViewCellEventArgs(0, 0));
+            Filter.EditingControl.Text = "quercus*";
+            Filter.EndEdit();
+            Assert.Equal("1 - 2 of 2", Click(Form, "buttonFilter"));
+
+            DataGridView Grid = Get<DataGridView>(Form, "dataGridView");
+            Grid.Rows[0].Cells["T0_individuals"].Value = 99;
+            Grid.Rows[1].Cells["T1_remark"].Value = "acorns";
+            Click(Form, "buttonSaveData");
+            Assert.Equal(99, this._Database.Execute("SELECT individuals FROM observation WHERE taxon = 'Quercus robur'"));
+            Assert.Equal("acorns", this._Database.Execute("SELECT i.remark FROM identification i JOIN observation o ON o.id = i.observation_id WHERE o.taxon = 'Quercus petraea'"));
+
+            Click(Form, "buttonReadOnly");
+            Assert.True(Grid.ReadOnly);
+            Assert.False(Get<Button>(Form, "buttonSaveData").Enabled);
+            Click(Form, "buttonReadOnly");
+
+            Grid.Rows[1].Cells["T0_individuals"].Value = 77;
+            Timer Answer = new Timer();
+            Answer.Interval = 300;
+            Answer.Tick += (s, e) =>
+            {
+                foreach (Form Box in Application.OpenForms)
+                {
+                    foreach (Control C in Box.Controls)
+                    {
+                        if (Box != Form && C is Button && C.Text.Replace("&", "") == "Yes")
+                        {
+                            Answer.Stop();
+                            ((Button)C).PerformClick();
+                            return;
+                        }
+                    }
+                }
+            };
+            Answer.Start();
+            Form.Close();
+            Assert.True(Form.IsDisposed);
+            Assert.Equal(77, this._Database.Execute("SELECT individuals FROM observation WHERE taxon = 'Quercus petraea'"));
+        }
+
+        [Fact]
+        public void QueryJoinsTablesQuotesNamesAndTakesEveryValueAsParameter()
+        {
+            Sheet Sheet = this.BuildSheet();
+            Sheet.MainTable.GetColumn("taxon").Filter = "Quer*";
+            Sheet.Tables[1].GetColumn("remark").Filter = "x'; DROP TABLE project; --";
+            Sheet.RestrictToProject = true;
+            Sheet.ProjectID = 2;
+            Sheet.Offset = 10;
+            NpgsqlCommand Select = Sheet.SelectCommand();
+            const string From = " FROM \"observation\" T0 LEFT JOIN \"identification\" T1 ON T1.\"observation_id\" = T0.\"id\""
+                + " WHERE CAST(T0.\"taxon\" AS text) ILIKE @Filter0 AND CAST(T1.\"remark\" AS text) ILIKE @Filter1 AND T0.\"project_id\" = @Project";
+            Assert.Equal("SELECT T0.\"id\" AS \"T0__key\", T0.\"taxon\" AS \"T0_taxon\", T0.\"individuals\" AS \"T0_individuals\", T0.\"project_id\" AS \"T0_project_id\", "
+                + "T1.\"id\" AS \"T1__key\", T1.\"remark\" AS \"T1_remark\"" + From + " ORDER BY T0.\"id\", T1.\"id\" LIMIT @Limit OFFSET @Offset", Select.CommandText);
+            Assert.Equal(new object[] { "Quer%", "x'; DROP TABLE project; --", 2, 50, 10 }, new object[] { Select.Parameters[0].Value, Select.Parameters[1].Value,
+                Select.Parameters["@Project"].Value, Select.Parameters["@Limit"].Value, Select.Parameters["@Offset"].Value });
+            Assert.Equal("SELECT COUNT(*)" + From, Sheet.CountCommand().CommandText);
+
+            Sheet.Tables[1].Shown = false;
+            Assert.DoesNotContain("identification", Sheet.SelectCommand().CommandText);
+        }
+
+        [Fact]
+        public void FilterMatchesCaseInsensitivelyWithStarForAnyText()
+        {
+            Assert.Equal("50\\%\\_a\\\\b%", DiversityWorkbench.Spreadsheet.Sheet.FilterPattern("50%_a\\b*"));
+            Sheet Sheet = this.BuildSheet();
+            Sheet.Connect();
+            Column Taxon = Sheet.MainTable.GetColumn("taxon");
+            Func<string, long> Count = Filter =>
+            {
+                Taxon.Filter = Filter;
+                Sheet.Query();
+                Assert.Equal(Sheet.ResultCount, Sheet.Data.Rows.Count);
+                return Sheet.ResultCount;
+            };
+            Assert.Equal(2, Count("quercus*"));
+            Assert.Equal(1, Count("QUERCUS ROBUR"));
+            Assert.Equal(0, Count("quercus"));
+            Assert.Equal(0, Count("Quercus_robur"));
+            Assert.Equal(7, Count("*a*i*"));
+            Taxon.Filter = "";
+            Sheet.Tables[1].GetColumn("remark").Filter = "*photo";
+            Sheet.Query();
+            Assert.Equal("Ophrys apifera", Sheet.Data.Rows[0]["T0_taxon"]);
+        }
+
+        [Fact]
+        public void PagingStopsAtTheFirstAndTheLastPage()
+        {
+            Sheet Sheet = this.BuildSheet();
+            Sheet.MaxResults = 5;
+            Sheet.Connect();
+            Sheet.Query();
+            Assert.False(Sheet.PreviousPage());
+            Assert.True(Sheet.NextPage());
+            Assert.True(Sheet.NextPage());
+            Assert.False(Sheet.NextPage());
+            Assert.Equal(10, Sheet.Offset);
+            Sheet.Query();
+            Assert.Equal(3, Sheet.Data.Rows.Count);
+            Assert.True(Sheet.PreviousPage());
+            Assert.Equal(5, Sheet.Offset);
+        }
+
+        [Fact]
+        public void ValueOfAMissingChildRowInsertsItWithTheParentsKey()
+        {
+            Sheet Sheet = this.BuildSheet();
+            Sheet.Connect();
+            Sheet.MainTable.GetColumn("taxon").Filter = "Acer*";
+            Sheet.Query();
+            DataRow Row = Sheet.Data.Rows[0];
+            Assert.Equal(DBNull.Value, Row["T1__key"]);
+            Row["T1_remark"] = "";
+            Assert.False(Sheet.HasChanges);
+
+            Row["T1_remark"] = "bark sample";
+            Row["T0_project_id"] = 99;
+            Assert.ThrowsAny<PostgresException>(() => Sheet.SaveChanges());
+            Assert.Equal(DBNull.Value, Row["T1__key"]);
+
+            Row["T0_project_id"] = 1;
+            Row["T0_individuals"] = 8;
+            Assert.Equal(2, Sheet.SaveChanges());
+            Assert.False(Sheet.HasChanges);
+            Assert.Equal(Row["T0__key"], this._Database.Execute("SELECT observation_id FROM identification WHERE id = " + Row["T1__key"] + " AND remark = 'bark sample'"));
+            Assert.Equal(1L, this._Database.Execute("SELECT count(*) FROM identification WHERE remark = 'bark sample'"));
+        }
+    }
+}
