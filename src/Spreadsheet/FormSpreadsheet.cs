@@ -31,7 +31,6 @@ namespace DiversityWorkbench.Spreadsheet
             this.dataGridView.AutoGenerateColumns = false;
             this.dataGridViewFilter.EnableHeadersVisualStyles = false;
             this.BuildGrids();
-            this.SetReadOnly();
         }
 
         #endregion
@@ -74,6 +73,7 @@ namespace DiversityWorkbench.Spreadsheet
             this.dataGridViewAdding.Rows.Add();
             this.dataGridView.DataSource = this._Sheet.Data;
             this.BuildTableMarkers();
+            this.SetReadOnly();
         }
 
         /// <summary>
