@@ -20,6 +20,8 @@ namespace Example
                     return SoapServices.Pesi(args.Skip(1).ToArray());
                 case "terminology":
                     return TerminologyExample.Run(args);
+                case "spreadsheet":
+                    return SpreadsheetExample.Run(args);
                 default:
                     Console.WriteLine("Commands: spreadsheet, indexs TITLE EDITORS ID, pesi NAME [GUID], terminology SERVICE TEXT");
                     return 1;

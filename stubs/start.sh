@@ -16,3 +16,17 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/$TERMINOLOGY_PORT) 2>/dev/null; then
     TERMINOLOGY_PORT=$TERMINOLOGY_PORT setsid nohup python3 stubs/terminology_server.py > /tmp/terminology_server.log 2>&1 < /dev/null &
     for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$TERMINOLOGY_PORT) 2>/dev/null && break; sleep 0.1; done
 fi
+
+# PostgreSQL (Debian cluster 15/main) with the spreadsheet example's role and database (example/schema.sql).
+if ! pg_lsclusters -h | grep -q '^15 \+main .*online'; then
+    pg_ctlcluster 15 main start
+fi
+PSQL="psql -qtAX"
+[ "$(id -un)" = postgres ] || PSQL="runuser -u postgres -- $PSQL"
+if [ -z "$($PSQL -c "SELECT 1 FROM pg_roles WHERE rolname = 'spreadsheet'")" ]; then
+    $PSQL -c "CREATE ROLE spreadsheet LOGIN CREATEDB PASSWORD 'spreadsheet'"
+fi
+if [ -z "$($PSQL -c "SELECT 1 FROM pg_database WHERE datname = 'spreadsheet_example'")" ]; then
+    $PSQL -c "CREATE DATABASE spreadsheet_example OWNER spreadsheet"
+    { echo 'SET ROLE spreadsheet;'; cat example/schema.sql; } | $PSQL -d spreadsheet_example
+fi
