@@ -12,7 +12,8 @@ using Xunit;
 namespace DiversityWorkbench.Tests
 {
     /// <summary>
-    /// A fresh database spreadsheet_test from example/schema.sql, on the server example/App.config names.
+    /// A fresh database spreadsheet_test (or $SPREADSHEET_TEST_DB) from example/schema.sql, on the
+    /// server example/App.config names, shared by the test classes of the "Spreadsheet" collection.
     /// </summary>
     public class SpreadsheetDatabase
     {
@@ -30,9 +31,10 @@ namespace DiversityWorkbench.Tests
             Func<string, string> Setting = Key => Config.SelectSingleNode("//appSettings/add[@key='" + Key + "']/@value").Value;
             this.Connection = new ServerConnection(Setting("SpreadsheetHost"), int.Parse(Setting("SpreadsheetPort")), "postgres",
                 Setting("SpreadsheetLogin"), Setting("SpreadsheetPassword"));
-            this.Execute("DROP DATABASE IF EXISTS spreadsheet_test WITH (FORCE)");
-            this.Execute("CREATE DATABASE spreadsheet_test");
-            this.Connection.DatabaseName = "spreadsheet_test";
+            string Database = Environment.GetEnvironmentVariable("SPREADSHEET_TEST_DB") ?? "spreadsheet_test";
+            this.Execute("DROP DATABASE IF EXISTS " + Database + " WITH (FORCE)");
+            this.Execute("CREATE DATABASE " + Database);
+            this.Connection.DatabaseName = Database;
             this.Execute(File.ReadAllText(Path.Combine(Root, "example", "schema.sql")));
         }
 
@@ -46,7 +48,13 @@ namespace DiversityWorkbench.Tests
         }
     }
 
-    public class SpreadsheetTests : IClassFixture<SpreadsheetDatabase>
+    [CollectionDefinition("Spreadsheet")]
+    public class SpreadsheetCollection : ICollectionFixture<SpreadsheetDatabase>
+    {
+    }
+
+    [Collection("Spreadsheet")]
+    public class SpreadsheetTests
     {
         private SpreadsheetDatabase _Database;
 
