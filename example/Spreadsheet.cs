@@ -30,7 +30,7 @@ namespace Example
             Observation.AddColumn("taxon", "Taxon", "Scientific name of the organism");
             Observation.AddColumn("individuals", "Individuals", "Number of individuals seen");
             Observation.AddColumn("observed_on", "Date", "Day of the observation");
-            Observation.AddColumn("locality", "Locality", "Place of the observation");
+            Observation.AddColumn("locality", "Locality", "Place of the observation").Webservices.Add(new WebserviceGfbioGeonames());
             Column Country = Observation.AddColumn("country", "Country", "Country of the place");
             Country.Webservices.Add(new WebserviceGfbioIsoCountries());
             Country.Webservices.Add(new WebserviceGfbioGeonames());

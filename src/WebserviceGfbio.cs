@@ -742,6 +742,7 @@ namespace DiversityWorkbench
                         }
                     }
                 }
+                reader.Close();
             }
             catch (System.Exception ex)
             { 

@@ -306,6 +306,324 @@ namespace DiversityWorkbench.Spreadsheet
 
         #endregion
 
+        #region Links, map, picture, feedback
+
+        private LinkRecord _LinkRecord;
+        private Map.FormMap _FormMap;
+
+        /// <summary>
+        /// A record a link column's services found: its display text in the list, its URI for the URI column.
+        /// </summary>
+        private class LinkRecord
+        {
+            public string URI;
+            public string DisplayText;
+
+            public override string ToString()
+            {
+                return this.DisplayText;
+            }
+        }
+
+        /// <summary>
+        /// The data row of the current cell, null if there is none.
+        /// </summary>
+        private DataRow RowOfCurrentCell()
+        {
+            DataGridViewCell Cell = this.dataGridView.CurrentCell;
+            DataRowView V = Cell == null ? null : this.dataGridView.Rows[Cell.RowIndex].DataBoundItem as DataRowView;
+            return V == null ? null : V.Row;
+        }
+
+        /// <summary>
+        /// The column of the current cell if it is a link column, else null.
+        /// </summary>
+        private Column CurrentLinkColumn()
+        {
+            DataGridViewCell Cell = this.dataGridView.CurrentCell;
+            Column C = Cell == null ? null : (Column)this.dataGridView.Columns[Cell.ColumnIndex].Tag;
+            return C != null && C.IsLinkColumn ? C : null;
+        }
+
+        /// <summary>
+        /// Lists the records that the current link column's source finds for the text typed.
+        /// </summary>
+        private void LookUpLinks()
+        {
+            string Text = this.comboBoxReplaceWith.Text.Trim();
+            Column Column = this.CurrentLinkColumn();
+            bool WasEmpty = this.comboBoxReplaceWith.Items.Count == 0;
+            this.comboBoxReplaceWith.DataSource = null;
+            this.comboBoxReplaceWith.Items.Clear();
+            this.comboBoxReplaceWith.Text = Text;
+            if (Text.Length == 0)
+            {
+                MessageBox.Show("Type the text to look up in " + Column.DisplayText + " first.", "Look-up", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            try
+            {
+                this.Cursor = Cursors.WaitCursor;
+                foreach (DataRow R in this._Sheet.LookUp(Column, Text).Rows)
+                {
+                    this.comboBoxReplaceWith.Items.Add(new LinkRecord { URI = R["_URI"].ToString(), DisplayText = R["_DisplayText"].ToString() });
+                }
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+            }
+            if (WasEmpty && this.comboBoxReplaceWith.Items.Count > 0)
+            {
+                // Mono opens no list that is empty when the look-up starts: open it once it is filled.
+                this.BeginInvoke(new MethodInvoker(() => this.comboBoxReplaceWith.DroppedDown = true));
+            }
+        }
+
+        /// <summary>
+        /// Keeps the record chosen for applying and then empties the list: Mono would otherwise replace
+        /// the text typed for the next look-up by a listed record that starts with it.
+        /// </summary>
+        private void TakeLinkRecord()
+        {
+            LinkRecord Record = this.comboBoxReplaceWith.SelectedItem as LinkRecord;
+            this._LinkRecord = Record;
+            this.BeginInvoke(new MethodInvoker(() =>
+            {
+                this.comboBoxReplaceWith.Items.Clear();
+                this.comboBoxReplaceWith.Text = Record == null ? "" : Record.DisplayText;
+            }));
+        }
+
+        /// <summary>
+        /// Writes the chosen record into the selected cells of the current link column and its URI into
+        /// the URI column of their rows; false if no record is chosen for the text shown.
+        /// </summary>
+        private bool ApplyLinkRecord()
+        {
+            Column Column = this.CurrentLinkColumn();
+            LinkRecord Record = this._LinkRecord;
+            if (Column == null || Record == null || this.comboBoxReplaceWith.Text != Record.DisplayText || this._Sheet.ReadOnly)
+            {
+                return false;
+            }
+            Column UriColumn = Column.UriColumn == null ? null : Column.Table.GetColumn(Column.UriColumn);
+            foreach (DataGridViewCell Cell in this.dataGridView.SelectedCells)
+            {
+                DataRowView V = this.dataGridView.Rows[Cell.RowIndex].DataBoundItem as DataRowView;
+                if (V != null && this.dataGridView.Columns[Cell.ColumnIndex].Tag == Column)
+                {
+                    V.Row[Column.Alias] = Record.DisplayText;
+                    if (UriColumn != null)
+                    {
+                        V.Row[UriColumn.Alias] = Record.URI;
+                    }
+                }
+            }
+            this.dataGridView.Invalidate();
+            return true;
+        }
+
+        /// <summary>
+        /// Releases the current link column's source if it is fixed, else offers its services to fix one.
+        /// </summary>
+        private void FixOrReleaseSource()
+        {
+            Column Column = this.CurrentLinkColumn();
+            if (Column == null)
+            {
+                return;
+            }
+            if (Column.FixedSource != null)
+            {
+                Column.FixedSource = null;
+                this.ShowLinkAndPicture();
+                return;
+            }
+            ContextMenuStrip Menu = new ContextMenuStrip();
+            foreach (Webservice Service in Column.Webservices)
+            {
+                IWorkbenchUnit Unit = Service as IWorkbenchUnit;
+                Dictionary<string, string> Names = Unit != null ? Unit.AccessibleDatabasesAndServicesOfModule()
+                    : new Dictionary<string, string> { { Service.ServiceName(), Service.ServiceName() } };
+                foreach (string Name in Names.Keys)
+                {
+                    Webservice Source = Service;
+                    Menu.Items.Add(Name, null, (s, e) => { Column.FixedSource = Source; this.ShowLinkAndPicture(); });
+                }
+            }
+            Menu.Show(this.buttonFixSource, 0, this.buttonFixSource.Height);
+        }
+
+        private void ShowFixedSources()
+        {
+            List<string> Lines = new List<string>();
+            foreach (Table T in this._Sheet.Tables)
+            {
+                foreach (Column C in T.Columns)
+                {
+                    if (C.FixedSource != null)
+                    {
+                        Lines.Add(T.DisplayText + ", " + C.DisplayText + ": " + C.FixedSource.ServiceName());
+                    }
+                }
+            }
+            MessageBox.Show(Lines.Count == 0 ? "No source is fixed." : string.Join("\r\n", Lines), "Fixed sources");
+        }
+
+        /// <summary>
+        /// Shows the fix-source button's state for the current column and the current row's picture.
+        /// </summary>
+        private void ShowLinkAndPicture()
+        {
+            Column Column = this.CurrentLinkColumn();
+            this.buttonFixSource.Enabled = Column != null;
+            this.buttonFixSource.Image = Column != null && Column.FixedSource != null ? DiversityWorkbench.Properties.Resources.Pin_3 : DiversityWorkbench.Properties.Resources.Pin_3Empty;
+            DataRow Row = this.RowOfCurrentCell();
+            Column ImageColumn = this._Sheet.ImageColumn;
+            string Image = Row == null || ImageColumn == null || !Row.Table.Columns.Contains(ImageColumn.Alias) ? null : Row[ImageColumn.Alias] as string;
+            if (string.IsNullOrEmpty(Image))
+            {
+                this.pictureBoxImage.Image = null;
+                this.pictureBoxImage.ImageLocation = null;
+            }
+            else if (Image != this.pictureBoxImage.ImageLocation)
+            {
+                try
+                {
+                    this.pictureBoxImage.Load(Image);
+                }
+                catch (Exception)
+                {
+                    this.pictureBoxImage.Image = null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows the picture of the current row in a window of its own.
+        /// </summary>
+        private void ShowPicture()
+        {
+            if (this.pictureBoxImage.Image == null)
+            {
+                return;
+            }
+            Form Window = new Form();
+            Window.Text = this.pictureBoxImage.ImageLocation;
+            Window.ClientSize = new Size(400, 400);
+            PictureBox Picture = new PictureBox();
+            Picture.Dock = DockStyle.Fill;
+            Picture.SizeMode = PictureBoxSizeMode.Zoom;
+            Picture.Image = this.pictureBoxImage.Image;
+            Window.Controls.Add(Picture);
+            Window.Show(this);
+        }
+
+        private void SetMapMode(MapMode Mode, ToolStripMenuItem Item)
+        {
+            this._Sheet.MapMode = Mode;
+            this.toolStripDropDownButtonMap.Image = Item.Image;
+            this.ShowMap(false);
+        }
+
+        /// <summary>
+        /// Takes the current column for the map symbols: one colour for each of its values.
+        /// </summary>
+        private void SetMapSymbols()
+        {
+            DataGridViewCell Cell = this.dataGridView.CurrentCell;
+            if (Cell != null)
+            {
+                this._Sheet.MapSymbolColumn = (Column)this.dataGridView.Columns[Cell.ColumnIndex].Tag;
+                this.ShowMap(true);
+            }
+        }
+
+        /// <summary>
+        /// Shows the rows shown on the map, placed by the sheet's map mode and coloured by the values of
+        /// the symbol column, labelled with their row numbers; rows with nothing to place them by are left off.
+        /// </summary>
+        private void ShowMap(bool Legend)
+        {
+            Sheet S = this._Sheet;
+            if (S.Data == null)
+            {
+                return;
+            }
+            Func<Column, DataRow, object> Value = (C, R) => C != null && R.Table.Columns.Contains(C.Alias) ? R[C.Alias] : null;
+            List<object> Symbols = new List<object>();
+            foreach (DataRow R in S.Data.Rows)
+            {
+                Symbols.Add(Value(S.MapSymbolColumn, R));
+            }
+            Dictionary<string, Color> Colours = MapPoints.Colours(Symbols);
+            if (this._FormMap != null && !this._FormMap.IsDisposed)
+            {
+                this._FormMap.Close();
+            }
+            this._FormMap = new Map.FormMap();
+            this._FormMap.Text = S.Name + ": map by " + S.MapMode.ToString();
+            for (int i = 0; i < S.Data.Rows.Count; i++)
+            {
+                DataRow R = S.Data.Rows[i];
+                double X, Y;
+                if (MapPoints.Place(S.MapMode, Value(S.LongitudeColumn, R), Value(S.LatitudeColumn, R), Value(S.TK25Column, R), Value(S.QuadrantColumn, R), out X, out Y))
+                {
+                    this._FormMap.AddPoint(X, Y, Colours[Convert.ToString(Symbols[i], System.Globalization.CultureInfo.InvariantCulture)], (S.Offset + i + 1).ToString());
+                }
+            }
+            if (S.MapSymbolColumn != null)
+            {
+                foreach (KeyValuePair<string, Color> KV in Colours)
+                {
+                    this._FormMap.AddLegendEntry(KV.Value, KV.Key);
+                }
+            }
+            this._FormMap.ShowLegend = Legend;
+            this._FormMap.Show(this);
+        }
+
+        /// <summary>
+        /// Hands a mail with the sheet's name and its query to the mail program (mailto:).
+        /// </summary>
+        private void SendFeedback()
+        {
+            Npgsql.NpgsqlCommand Command = this._Sheet.SelectCommand();
+            string SQL = Command.CommandText;
+            foreach (Npgsql.NpgsqlParameter P in Command.Parameters)
+            {
+                SQL += "\r\n" + P.ParameterName + " = " + Convert.ToString(P.Value);
+            }
+            string Url = "mailto:?subject=" + Uri.EscapeDataString("Feedback on the spreadsheet " + this._Sheet.Name) + "&body=" + Uri.EscapeDataString(SQL);
+            try
+            {
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + Url + "\"");
+                }
+                else
+                {
+                    System.Diagnostics.Process.Start(Url);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "No mail program", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void ShowCurrentRowInMainForm()
+        {
+            DataRow Row = this.RowOfCurrentCell();
+            if (Row != null && this._Sheet.ShowInMainForm != null && !(Row[this._Sheet.MainTable.KeyAlias] is DBNull))
+            {
+                this._Sheet.ShowInMainForm(Row[this._Sheet.MainTable.KeyAlias]);
+            }
+        }
+
+        #endregion
+
         #region Events
 
         private void buttonPrevious_Click(object sender, System.EventArgs e)
@@ -343,10 +661,20 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void comboBoxReplaceWith_DropDown(object sender, System.EventArgs e)
         {
+            if (this.CurrentLinkColumn() != null)
+            {
+                this.LookUpLinks();
+                return;
+            }
         }
 
         private void comboBoxReplaceWith_SelectionChangeCommitted(object sender, System.EventArgs e)
         {
+            if (this.CurrentLinkColumn() != null)
+            {
+                this.TakeLinkRecord();
+                return;
+            }
         }
 
         private void comboBoxReplaceWith_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs e)
@@ -363,6 +691,10 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonEdit_Click(object sender, System.EventArgs e)
         {
+            if (this.ApplyLinkRecord())
+            {
+                return;
+            }
         }
 
         private void numericUpDownMaxResults_ValueChanged(object sender, System.EventArgs e)
@@ -380,6 +712,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void pictureBoxImage_Click(object sender, System.EventArgs e)
         {
+            this.ShowPicture();
         }
 
         private void buttonSettingsSave_Click(object sender, System.EventArgs e)
@@ -420,6 +753,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonFeedback_Click(object sender, System.EventArgs e)
         {
+            this.SendFeedback();
         }
 
         private void buttonMarkWholeColumn_Click(object sender, System.EventArgs e)
@@ -428,6 +762,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonMainForm_Click(object sender, System.EventArgs e)
         {
+            this.ShowCurrentRowInMainForm();
         }
 
         private void buttonSaveData_Click(object sender, System.EventArgs e)
@@ -441,46 +776,60 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonShowMap_Click(object sender, System.EventArgs e)
         {
+            this.ShowMap(false);
         }
 
         private void buttonSetMapIcons_Click(object sender, System.EventArgs e)
         {
+            this.SetMapSymbols();
         }
 
         private void showLegendToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            this.ShowMap(true);
         }
 
         private void buttonFixSource_Click(object sender, System.EventArgs e)
         {
+            this.FixOrReleaseSource();
         }
 
         private void buttonFixSource_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs e)
         {
+            MessageBox.Show("A link column looks its values up in terminology services. While no source is fixed, a look-up asks all "
+                + "of the column's services. Fix source offers the column's services: the one chosen is the only one asked (the pin is "
+                + "filled); click again to release it. Right-click the button to list all fixed sources.", "Fix source");
+            e.Handled = true;
         }
 
         private void showAllSettingsToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            this.ShowFixedSources();
         }
 
         private void tK25ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            this.SetMapMode(MapMode.TK25, this.tK25ToolStripMenuItem);
         }
 
         private void wGS84ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            this.SetMapMode(MapMode.WGS84, this.wGS84ToolStripMenuItem);
         }
 
         private void mapToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            this.SetMapMode(MapMode.Map, this.mapToolStripMenuItem);
         }
 
         private void toolStripButtonMapSymbols_Click(object sender, System.EventArgs e)
         {
+            this.SetMapSymbols();
         }
 
         private void toolStripButtonLegend_Click(object sender, System.EventArgs e)
         {
+            this.ShowMap(true);
         }
 
         private void checkBoxProject_Click(object sender, System.EventArgs e)
@@ -532,6 +881,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridView_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            this.ShowLinkAndPicture();
         }
 
         private void dataGridView_CellFormatting(object sender, System.Windows.Forms.DataGridViewCellFormattingEventArgs e)
@@ -614,6 +964,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridView_SelectionChanged(object sender, System.EventArgs e)
         {
+            this.ShowLinkAndPicture();
         }
 
         private void dataGridView_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

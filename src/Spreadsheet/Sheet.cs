@@ -247,6 +247,41 @@ namespace DiversityWorkbench.Spreadsheet
 
         #endregion
 
+        #region Links and map
+
+        /// <summary>
+        /// What the map places each row by, and the column whose values choose the colours of the symbols (optional).
+        /// </summary>
+        public MapMode MapMode = MapMode.Map;
+        public Column MapSymbolColumn;
+
+        /// <summary>
+        /// The records that the link column's fixed source finds for the text, or while no source is
+        /// fixed, the records that each of its services finds: columns _URI, _DisplayText and _Service.
+        /// </summary>
+        public DataTable LookUp(Column Column, string Text)
+        {
+            DataTable Records = new DataTable();
+            Records.Columns.Add("_URI", typeof(string));
+            Records.Columns.Add("_DisplayText", typeof(string));
+            Records.Columns.Add("_Service", typeof(string));
+            List<Webservice> Services = Column.FixedSource != null ? new List<Webservice> { Column.FixedSource } : Column.Webservices;
+            foreach (Webservice Service in Services)
+            {
+                List<QueryCondition> Conditions = Service.QueryConditions();
+                Conditions[0].Value = Text;
+                DataTable Found = new DataTable();
+                Service.getQueryResults(Service.Restriction(Conditions), this.MaxResults, ref Found);
+                foreach (DataRow R in Found.Rows)
+                {
+                    Records.Rows.Add(R["_URI"], R["_DisplayText"], Service.ServiceName());
+                }
+            }
+            return Records;
+        }
+
+        #endregion
+
         #region Query and paging
 
         /// <summary>
