@@ -31,6 +31,7 @@ namespace DiversityWorkbench.Spreadsheet
             this.dataGridView.AutoGenerateColumns = false;
             this.dataGridViewFilter.EnableHeadersVisualStyles = false;
             this.BuildGrids();
+            this.ReadKeptSettings();
         }
 
         #endregion
@@ -234,6 +235,163 @@ namespace DiversityWorkbench.Spreadsheet
 
         #endregion
 
+        #region Settings and output
+
+        /// <summary>
+        /// The settings of the sheet as the caller built it.
+        /// </summary>
+        private System.Xml.XmlDocument _FactorySettings;
+        private ContextMenuStrip _AddTableMenu;
+
+        /// <summary>
+        /// Keeps the caller's settings for the reset and takes the settings kept for the sheet; when they
+        /// cannot be read, the caller's settings stay and the reset to factory settings is shown.
+        /// </summary>
+        private void ReadKeptSettings()
+        {
+            this._FactorySettings = this._Sheet.Settings();
+            string File = this._Sheet.KeptSettingsFile;
+            if (System.IO.File.Exists(File))
+            {
+                try
+                {
+                    this._Sheet.LoadSettings(File);
+                    this.labelSetting.Text = File;
+                }
+                catch (Exception)
+                {
+                    this._Sheet.ApplySettings(this._FactorySettings);
+                    this.buttonResetToFactorySettings.Visible = true;
+                }
+            }
+            this.ShowSettings();
+        }
+
+        /// <summary>
+        /// Writes the settings into the file kept for the sheet; the window closes even when it cannot be written.
+        /// </summary>
+        private void KeepSettings()
+        {
+            try
+            {
+                this._Sheet.SaveSettings(this._Sheet.KeptSettingsFile);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Shows the sheet's settings in the controls and the grids.
+        /// </summary>
+        private void ShowSettings()
+        {
+            this.numericUpDownMaxResults.Value = this._Sheet.MaxResults;
+            this.checkBoxProject.Checked = this._Sheet.RestrictToProject;
+            if (this._Sheet.ProjectID != null && this.comboBoxProject.DataSource != null)
+            {
+                this.comboBoxProject.SelectedValue = this._Sheet.ProjectID;
+            }
+            this.BuildGrids();
+        }
+
+        /// <summary>
+        /// Changes the settings after unsaved changes are dealt with and queries again; when the change
+        /// fails, the settings before stay and the error is shown.
+        /// </summary>
+        private void ChangeSettings(Action Change)
+        {
+            if (!this.ChangesHandled())
+            {
+                return;
+            }
+            System.Xml.XmlDocument Before = this._Sheet.Settings();
+            try
+            {
+                Change();
+            }
+            catch (Exception ex)
+            {
+                this._Sheet.ApplySettings(Before);
+                MessageBox.Show(ex.Message, "Settings not read", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            this.ShowSettings();
+            if (this._Sheet.Data != null)
+            {
+                this.QueryPage(this._Sheet.Offset, 0);
+            }
+        }
+
+        /// <summary>
+        /// Shows the table and the tables above it.
+        /// </summary>
+        private void ShowTable(Table Table)
+        {
+            if (!this.ChangesHandled())
+            {
+                return;
+            }
+            for (Table T = Table; T != null; T = T.ParentTable)
+            {
+                T.Shown = true;
+            }
+            this.BuildGrids();
+            if (this._Sheet.Data != null)
+            {
+                this.QueryPage(this._Sheet.Offset, this._Sheet.Offset);
+            }
+        }
+
+        /// <summary>
+        /// The width the column's header (if shown) and values need in the grid.
+        /// </summary>
+        private static int ContentWidth(DataGridView Grid, int Index)
+        {
+            int Width = Grid.ColumnHeadersVisible ? TextRenderer.MeasureText(Grid.Columns[Index].HeaderText, Grid.ColumnHeadersDefaultCellStyle.Font).Width : 0;
+            foreach (DataGridViewRow R in Grid.Rows)
+            {
+                Width = Math.Max(Width, TextRenderer.MeasureText(Convert.ToString(R.Cells[Index].FormattedValue), Grid.DefaultCellStyle.Font).Width);
+            }
+            return Width + 8;
+        }
+
+        /// <summary>
+        /// Asks for a text in a small dialog; null when the user cancels.
+        /// </summary>
+        private string AskText(string Title, string Question, string Value)
+        {
+            using (Form Dialog = new Form())
+            {
+                Dialog.Text = Title;
+                Dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+                Dialog.StartPosition = FormStartPosition.CenterParent;
+                Dialog.MinimizeBox = false;
+                Dialog.MaximizeBox = false;
+                Dialog.ShowInTaskbar = false;
+                Dialog.ClientSize = new Size(280, 92);
+                Label Label = new Label();
+                Label.Text = Question;
+                Label.SetBounds(10, 8, 260, 20);
+                TextBox Box = new TextBox();
+                Box.Text = Value;
+                Box.SetBounds(10, 30, 260, 20);
+                Button OK = new Button();
+                OK.Text = "OK";
+                OK.DialogResult = DialogResult.OK;
+                OK.SetBounds(114, 60, 75, 24);
+                Button Cancel = new Button();
+                Cancel.Text = "Cancel";
+                Cancel.DialogResult = DialogResult.Cancel;
+                Cancel.SetBounds(195, 60, 75, 24);
+                Dialog.Controls.AddRange(new Control[] { Label, Box, OK, Cancel });
+                Dialog.AcceptButton = OK;
+                Dialog.CancelButton = Cancel;
+                return Dialog.ShowDialog(this) == DialogResult.OK ? Box.Text : null;
+            }
+        }
+
+        #endregion
+
         #region Saving
 
         /// <summary>
@@ -384,22 +542,81 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonSettingsSave_Click(object sender, System.EventArgs e)
         {
+            this.saveFileDialog.Filter = "Settings (*.xml)|*.xml";
+            this.saveFileDialog.FileName = this._Sheet.Name + ".xml";
+            if (this.saveFileDialog.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+            try
+            {
+                this._Sheet.SaveSettings(this.saveFileDialog.FileName);
+                this.labelSetting.Text = this.saveFileDialog.FileName;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Settings not saved", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void buttonSettingsLoad_Click(object sender, System.EventArgs e)
         {
+            using (OpenFileDialog Dialog = new OpenFileDialog())
+            {
+                Dialog.Filter = "Settings (*.xml)|*.xml";
+                if (Dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    this.ChangeSettings(() =>
+                    {
+                        this._Sheet.LoadSettings(Dialog.FileName);
+                        this.labelSetting.Text = Dialog.FileName;
+                    });
+                }
+            }
         }
 
         private void buttonSettingsReset_Click(object sender, System.EventArgs e)
         {
+            this.ChangeSettings(() =>
+            {
+                this._Sheet.ApplySettings(this._FactorySettings);
+                this.labelSetting.Text = "No settings file";
+            });
         }
 
         private void buttonSettingsAddTable_Click(object sender, System.EventArgs e)
         {
+            if (this._AddTableMenu != null)
+            {
+                this._AddTableMenu.Dispose();
+            }
+            this._AddTableMenu = new ContextMenuStrip();
+            foreach (Table T in this._Sheet.Tables)
+            {
+                if (!T.IsShown)
+                {
+                    Table Hidden = T;
+                    this._AddTableMenu.Items.Add(T.DisplayText, null, (s, a) => this.ShowTable(Hidden));
+                }
+            }
+            if (this._AddTableMenu.Items.Count == 0)
+            {
+                this._AddTableMenu.Items.Add("All tables are shown").Enabled = false;
+            }
+            this._AddTableMenu.Show(this.buttonSettingsAddTable, new Point(0, this.buttonSettingsAddTable.Height));
         }
 
         private void buttonAdaptColumnWidth_Click(object sender, System.EventArgs e)
         {
+            foreach (DataGridViewColumn GridColumn in this.dataGridViewFilter.Columns)
+            {
+                int Width = 0;
+                foreach (DataGridView Grid in new DataGridView[] { this.dataGridViewFilter, this.dataGridView, this.dataGridViewAdding })
+                {
+                    Width = Math.Max(Width, ContentWidth(Grid, GridColumn.Index));
+                }
+                GridColumn.Width = Width;
+            }
         }
 
         private void comboBoxProject_SelectionChangeCommitted(object sender, System.EventArgs e)
@@ -412,6 +629,25 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonExport_Click(object sender, System.EventArgs e)
         {
+            if (this._Sheet.Data == null)
+            {
+                return;
+            }
+            this.dataGridView.EndEdit();
+            this.saveFileDialog.Filter = "Tab-separated text (*.txt)|*.txt";
+            this.saveFileDialog.FileName = this._Sheet.Name + ".txt";
+            if (this.saveFileDialog.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+            try
+            {
+                this._Sheet.Export(this.saveFileDialog.FileName);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Export failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void buttonEditMode_Click(object sender, System.EventArgs e)
@@ -437,6 +673,9 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonGetSQL_Click(object sender, System.EventArgs e)
         {
+            string SQL = this._Sheet.SqlText();
+            Clipboard.SetText(SQL);
+            MessageBox.Show(SQL, "SQL (copied to the clipboard)", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void buttonShowMap_Click(object sender, System.EventArgs e)
@@ -502,6 +741,9 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonResetToFactorySettings_Click(object sender, System.EventArgs e)
         {
+            System.IO.File.Delete(this._Sheet.KeptSettingsFile);
+            this.buttonResetToFactorySettings.Visible = false;
+            this.buttonSettingsReset_Click(sender, e);
         }
 
         private void dataGridViewAdding_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
@@ -743,6 +985,18 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonTimeout_Click(object sender, System.EventArgs e)
         {
+            string Text = this.AskText("Timeout", "Timeout of the query in seconds:", this._Sheet.Timeout.ToString());
+            if (Text == null)
+            {
+                return;
+            }
+            int Timeout;
+            if (!int.TryParse(Text.Trim(), out Timeout) || Timeout < 1)
+            {
+                MessageBox.Show("The timeout must be a positive whole number of seconds, not \"" + Text + "\".", "Timeout", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            this._Sheet.Timeout = Timeout;
         }
 
         private void buttonReadOnly_Click(object sender, System.EventArgs e)
@@ -774,6 +1028,7 @@ namespace DiversityWorkbench.Spreadsheet
                 e.Cancel = true;
                 return;
             }
+            this.KeepSettings();
             if (this._Sheet.Connection != null)
             {
                 this._Sheet.Connection.Close();

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Xml;
 using Npgsql;
 
 namespace DiversityWorkbench.Spreadsheet
@@ -150,6 +154,7 @@ namespace DiversityWorkbench.Spreadsheet
         {
             NpgsqlCommand Command = new NpgsqlCommand("SELECT " + Quote(this.ProjectKeyColumn) + " AS \"ID\", " + Quote(this.ProjectNameColumn)
                 + " AS \"Name\" FROM " + Quote(this.ProjectTable) + " ORDER BY 2", this.Connection);
+            Command.CommandTimeout = this.Timeout;
             DataTable Projects = new DataTable();
             new NpgsqlDataAdapter(Command).Fill(Projects);
             return Projects;
@@ -392,6 +397,7 @@ namespace DiversityWorkbench.Spreadsheet
         private void Update(Table Table, DataRow Row, List<Column> Columns, NpgsqlTransaction Transaction)
         {
             NpgsqlCommand Command = new NpgsqlCommand("", this.Connection, Transaction);
+            Command.CommandTimeout = this.Timeout;
             List<string> Set = new List<string>();
             foreach (Column C in Columns)
             {
@@ -412,6 +418,7 @@ namespace DiversityWorkbench.Spreadsheet
         {
             int Inserted = 1;
             NpgsqlCommand Command = new NpgsqlCommand("", this.Connection, Transaction);
+            Command.CommandTimeout = this.Timeout;
             List<string> Names = new List<string>();
             List<object> Values = new List<object>();
             if (Table.ParentTable != null)
@@ -440,6 +447,171 @@ namespace DiversityWorkbench.Spreadsheet
             Row[Table.KeyAlias] = Command.ExecuteScalar();
             NewKeys.Add(new KeyValuePair<DataRow, string>(Row, Table.KeyAlias));
             return Inserted;
+        }
+
+        #endregion
+
+        #region Settings
+
+        /// <summary>
+        /// What the map places each row by, and the column whose values choose the symbols (optional).
+        /// </summary>
+        public MapMode MapMode = MapMode.Map;
+        public Column MapSymbolColumn;
+
+        /// <summary>
+        /// The file in the user's application data that keeps the settings of the sheet.
+        /// </summary>
+        public string KeptSettingsFile
+        {
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DiversityWorkbench", "Spreadsheet", this.Name + ".xml"); }
+        }
+
+        /// <summary>
+        /// The settings as XML: rows per page, timeout, read-only, map choices and project; for each table whether
+        /// it is shown, for each column its width, filter and fixed source.
+        /// </summary>
+        public XmlDocument Settings()
+        {
+            XmlDocument Settings = new XmlDocument();
+            XmlElement Root = Settings.CreateElement("Settings");
+            Settings.AppendChild(Root);
+            Root.SetAttribute("MaxResults", this.MaxResults.ToString());
+            Root.SetAttribute("Timeout", this.Timeout.ToString());
+            Root.SetAttribute("ReadOnly", this.ReadOnly.ToString());
+            Root.SetAttribute("MapMode", this.MapMode.ToString());
+            Root.SetAttribute("MapSymbolColumn", this.MapSymbolColumn == null ? "" : this.MapSymbolColumn.Alias);
+            Root.SetAttribute("RestrictToProject", this.RestrictToProject.ToString());
+            Root.SetAttribute("ProjectID", this.ProjectID == null ? "" : this.ProjectID.ToString());
+            foreach (Table T in this.Tables)
+            {
+                XmlElement TableNode = Settings.CreateElement("Table");
+                TableNode.SetAttribute("Name", T.Name);
+                TableNode.SetAttribute("Shown", T.Shown.ToString());
+                Root.AppendChild(TableNode);
+                foreach (Column C in T.Columns)
+                {
+                    XmlElement ColumnNode = Settings.CreateElement("Column");
+                    ColumnNode.SetAttribute("Name", C.Name);
+                    ColumnNode.SetAttribute("Width", C.Width.ToString());
+                    ColumnNode.SetAttribute("Filter", C.Filter);
+                    ColumnNode.SetAttribute("FixedSource", C.FixedSource == null ? "" : C.FixedSource.ServiceName());
+                    TableNode.AppendChild(ColumnNode);
+                }
+            }
+            return Settings;
+        }
+
+        /// <summary>
+        /// Takes the settings from XML written by Settings(); tables and columns the sheet does not have are
+        /// passed over. Throws when a value cannot be read.
+        /// </summary>
+        public void ApplySettings(XmlDocument Settings)
+        {
+            XmlElement Root = Settings.DocumentElement;
+            if (Root == null || Root.Name != "Settings")
+            {
+                throw new XmlException("No spreadsheet settings");
+            }
+            this.MaxResults = Positive(Root.GetAttribute("MaxResults"));
+            this.Timeout = Positive(Root.GetAttribute("Timeout"));
+            this.ReadOnly = bool.Parse(Root.GetAttribute("ReadOnly"));
+            this.MapMode = (MapMode)Enum.Parse(typeof(MapMode), Root.GetAttribute("MapMode"));
+            this.MapSymbolColumn = null;
+            this.RestrictToProject = bool.Parse(Root.GetAttribute("RestrictToProject"));
+            string Project = Root.GetAttribute("ProjectID");
+            int ID;
+            this.ProjectID = Project.Length == 0 ? null : int.TryParse(Project, out ID) ? (object)ID : Project;
+            foreach (XmlElement TableNode in Root.SelectNodes("Table"))
+            {
+                Table T = this.Tables.Find(X => X.Name == TableNode.GetAttribute("Name"));
+                if (T == null)
+                {
+                    continue;
+                }
+                T.Shown = T.ParentTable == null || bool.Parse(TableNode.GetAttribute("Shown"));
+                foreach (XmlElement ColumnNode in TableNode.SelectNodes("Column"))
+                {
+                    Column C = T.GetColumn(ColumnNode.GetAttribute("Name"));
+                    if (C == null)
+                    {
+                        continue;
+                    }
+                    C.Width = int.Parse(ColumnNode.GetAttribute("Width"));
+                    C.Filter = ColumnNode.GetAttribute("Filter");
+                    C.FixedSource = C.Webservices.Find(W => W.ServiceName() == ColumnNode.GetAttribute("FixedSource"));
+                    if (C.Alias == Root.GetAttribute("MapSymbolColumn"))
+                    {
+                        this.MapSymbolColumn = C;
+                    }
+                }
+            }
+        }
+
+        private static int Positive(string Value)
+        {
+            int Number = int.Parse(Value);
+            if (Number < 1)
+            {
+                throw new FormatException("Not a positive number: " + Value);
+            }
+            return Number;
+        }
+
+        public void SaveSettings(string File)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(File)));
+            this.Settings().Save(File);
+        }
+
+        public void LoadSettings(string File)
+        {
+            XmlDocument Settings = new XmlDocument();
+            Settings.Load(File);
+            this.ApplySettings(Settings);
+        }
+
+        /// <summary>
+        /// Writes the rows of the page, tab-separated, with a header line of the columns' display texts.
+        /// </summary>
+        public void Export(string File)
+        {
+            List<Column> Columns = this.ShownColumns();
+            using (StreamWriter Writer = new StreamWriter(File, false, new UTF8Encoding(false)))
+            {
+                Writer.WriteLine(string.Join("\t", Columns.ConvertAll(C => C.DisplayText)));
+                foreach (DataRow R in this.Data.Rows)
+                {
+                    if (R.RowState != DataRowState.Deleted)
+                    {
+                        Writer.WriteLine(string.Join("\t", Columns.ConvertAll(C => ExportValue(R[C.Alias]))));
+                    }
+                }
+            }
+        }
+
+        private static string ExportValue(object Value)
+        {
+            if (Value is DateTime)
+            {
+                DateTime D = (DateTime)Value;
+                return D.ToString(D.TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss");
+            }
+            return Convert.ToString(Value, CultureInfo.InvariantCulture).Replace('\t', ' ').Replace('\r', ' ').Replace('\n', ' ');
+        }
+
+        /// <summary>
+        /// The query of the page with the values of its parameters.
+        /// </summary>
+        public string SqlText()
+        {
+            NpgsqlCommand Command = this.SelectCommand();
+            string SQL = Command.CommandText + "\r\n";
+            foreach (NpgsqlParameter P in Command.Parameters)
+            {
+                SQL += "\r\n" + P.ParameterName + " = " + Convert.ToString(P.Value, CultureInfo.InvariantCulture);
+            }
+            return SQL;
         }
 
         #endregion
