@@ -46,6 +46,7 @@ namespace DiversityWorkbench.Spreadsheet
         {
             DataGridView[] Grids = new DataGridView[] { this.dataGridViewFilter, this.dataGridView, this.dataGridViewAdding };
             this.dataGridView.DataSource = null;
+            this.panelTableMarker.Controls.Clear();
             foreach (DataGridView Grid in Grids)
             {
                 Grid.Rows.Clear();
@@ -296,7 +297,8 @@ namespace DiversityWorkbench.Spreadsheet
         }
 
         /// <summary>
-        /// Changes the settings after unsaved changes are dealt with and queries again; when the change
+        /// Changes the settings after unsaved changes are dealt with and reads the page again with the
+        /// columns of the new settings; when the change
         /// fails, the settings before stay and the error is shown.
         /// </summary>
         private void ChangeSettings(Action Change)
@@ -305,6 +307,8 @@ namespace DiversityWorkbench.Spreadsheet
             {
                 return;
             }
+            bool Queried = this._Sheet.Data != null;
+            this._Sheet.Data = null;
             System.Xml.XmlDocument Before = this._Sheet.Settings();
             try
             {
@@ -316,14 +320,14 @@ namespace DiversityWorkbench.Spreadsheet
                 MessageBox.Show(ex.Message, "Settings not read", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             this.ShowSettings();
-            if (this._Sheet.Data != null)
+            if (Queried)
             {
                 this.QueryPage(this._Sheet.Offset, 0);
             }
         }
 
         /// <summary>
-        /// Shows the table and the tables above it.
+        /// Shows the table and the tables above it and reads the page again with their columns.
         /// </summary>
         private void ShowTable(Table Table)
         {
@@ -331,12 +335,14 @@ namespace DiversityWorkbench.Spreadsheet
             {
                 return;
             }
+            bool Queried = this._Sheet.Data != null;
+            this._Sheet.Data = null;
             for (Table T = Table; T != null; T = T.ParentTable)
             {
                 T.Shown = true;
             }
             this.BuildGrids();
-            if (this._Sheet.Data != null)
+            if (Queried)
             {
                 this.QueryPage(this._Sheet.Offset, this._Sheet.Offset);
             }
