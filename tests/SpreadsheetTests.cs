@@ -36,6 +36,8 @@ namespace DiversityWorkbench.Tests
             this.Execute("CREATE DATABASE " + Database);
             this.Connection.DatabaseName = Database;
             this.Execute(File.ReadAllText(Path.Combine(Root, "example", "schema.sql")));
+            // The windows keep no settings between tests: the application data folder would lie under a file.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "example", "schema.sql", "config"));
         }
 
         public object Execute(string SQL)

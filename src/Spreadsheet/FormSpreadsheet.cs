@@ -298,8 +298,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         /// <summary>
         /// Changes the settings after unsaved changes are dealt with and reads the page again with the
-        /// columns of the new settings; when the change
-        /// fails, the settings before stay and the error is shown.
+        /// columns of the new settings; when the change fails, the settings before stay and the error is shown.
         /// </summary>
         private void ChangeSettings(Action Change)
         {
