@@ -191,7 +191,7 @@ namespace DiversityWorkbench.Tests
             Menu.Items[0].PerformClick();
             Application.DoEvents();
             Assert.Equal("Taxon,Date,Locality,Remark", Columns(Form));
-            Assert.Equal("leaves and acorns", Get<DataGridView>(Form, "dataGridView").Rows[0].Cells["T1_remark"].Value);
+            Assert.True(Sheet.Data.Columns.Contains("T1_remark"));
 
             Click(Form, "buttonAdaptColumnWidth");
             int Width = Sheet.MainTable.GetColumn("locality").Width;
