@@ -489,12 +489,6 @@ namespace DiversityWorkbench.Spreadsheet
         #region Settings
 
         /// <summary>
-        /// What the map places each row by, and the column whose values choose the symbols (optional).
-        /// </summary>
-        public MapMode MapMode = MapMode.Map;
-        public Column MapSymbolColumn;
-
-        /// <summary>
         /// The file in the user's application data that keeps the settings of the sheet.
         /// </summary>
         public string KeptSettingsFile
