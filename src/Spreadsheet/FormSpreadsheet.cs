@@ -71,6 +71,7 @@ namespace DiversityWorkbench.Spreadsheet
                 this.dataGridViewFilter.Rows[0].Cells[GridColumn.Index].Value = ((Column)GridColumn.Tag).Filter;
             }
             this.dataGridViewAdding.Rows.Add();
+            this.ShowTemplate();
             this.dataGridView.DataSource = this._Sheet.Data;
             this.BuildTableMarkers();
             this.SetReadOnly();
@@ -170,6 +171,206 @@ namespace DiversityWorkbench.Spreadsheet
             MessageBox.Show(e.Exception.Message, "Invalid value", MessageBoxButtons.OK, MessageBoxIcon.Error);
             e.ThrowException = false;
             e.Cancel = true;
+        }
+
+        #endregion
+
+        #region Editing
+
+        /// <summary>
+        /// The modes of buttonEdit, in the order of their images in imageListEditMode.
+        /// </summary>
+        internal enum EditMode { Append, Delete, Insert, Replace, Overwrite }
+
+        private static readonly string[] EditModeTexts = new string[] { "Append:", "Delete", "Insert:", "Replace\r\nwith:", "Overwrite\r\nwith:" };
+
+        private EditMode _EditMode = EditMode.Overwrite;
+
+        /// <summary>
+        /// The template for new rows: values by column alias, shown in the adding grid.
+        /// </summary>
+        private Dictionary<string, object> _Template = new Dictionary<string, object>();
+        private bool _ShowingTemplate;
+
+        /// <summary>
+        /// The first cell of a column range being marked: the range ends at the cell where the mouse is
+        /// released, or, when that is the same cell, at the cell of the next click.
+        /// </summary>
+        private DataGridViewCell _RangeStart;
+
+        /// <summary>
+        /// The value of a cell after an edit in the mode: Text appended or inserted before it, Search replaced
+        /// by Text, or Text written over it; an empty result (and Delete) gives no value.
+        /// </summary>
+        internal static object EditValue(EditMode Mode, object Value, string Search, string Text)
+        {
+            string Old = Value == null ? "" : Value.ToString();
+            string New = "";
+            switch (Mode)
+            {
+                case EditMode.Append:
+                    New = Old + Text;
+                    break;
+                case EditMode.Insert:
+                    New = Text + Old;
+                    break;
+                case EditMode.Replace:
+                    New = Old.Replace(Search, Text);
+                    break;
+                case EditMode.Overwrite:
+                    New = Text;
+                    break;
+            }
+            return New.Length == 0 ? (object)DBNull.Value : New;
+        }
+
+        /// <summary>
+        /// Selects the cells of the column from one row to the other.
+        /// </summary>
+        internal static void MarkColumnRange(DataGridView Grid, int Column, int FromRow, int ToRow)
+        {
+            Grid.ClearSelection();
+            for (int i = Math.Min(FromRow, ToRow); i <= Math.Max(FromRow, ToRow); i++)
+            {
+                Grid.Rows[i].Cells[Column].Selected = true;
+            }
+        }
+
+        /// <summary>
+        /// The cells (X the column, Y the row) that tab-separated lines fill from the cell at Column and Row on,
+        /// with their values; values past the last of the Columns or Rows are left out.
+        /// </summary>
+        internal static Dictionary<Point, string> PasteCells(string Text, int Column, int Row, int Columns, int Rows)
+        {
+            Dictionary<Point, string> Cells = new Dictionary<Point, string>();
+            Text = Text.Replace("\r\n", "\n");
+            if (Text.EndsWith("\n"))
+            {
+                Text = Text.Substring(0, Text.Length - 1);
+            }
+            string[] Lines = Text.Split('\n');
+            for (int y = 0; y < Lines.Length && Row + y < Rows; y++)
+            {
+                string[] Values = Lines[y].Split('\t');
+                for (int x = 0; x < Values.Length && Column + x < Columns; x++)
+                {
+                    Cells[new Point(Column + x, Row + y)] = Values[x];
+                }
+            }
+            return Cells;
+        }
+
+        /// <summary>
+        /// The selected cells of the data grid, row by row and left to right.
+        /// </summary>
+        private List<DataGridViewCell> SelectedCells()
+        {
+            List<DataGridViewCell> Cells = new List<DataGridViewCell>();
+            foreach (DataGridViewCell Cell in this.dataGridView.SelectedCells)
+            {
+                Cells.Add(Cell);
+            }
+            Cells.Sort((A, B) => A.RowIndex != B.RowIndex ? A.RowIndex.CompareTo(B.RowIndex) : A.ColumnIndex.CompareTo(B.ColumnIndex));
+            return Cells;
+        }
+
+        /// <summary>
+        /// Sets the value of a cell that may be edited; false (after showing why) when the column does not take it.
+        /// </summary>
+        private bool SetValue(DataGridViewCell Cell, object Value)
+        {
+            if (Cell.ReadOnly)
+            {
+                return true;
+            }
+            try
+            {
+                Cell.Value = Value is string && ((string)Value).Length == 0 ? DBNull.Value : Value;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Invalid value", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The selected cells as text: one line for each row, its values separated by tabs.
+        /// </summary>
+        private string SelectedText()
+        {
+            List<DataGridViewCell> Cells = this.SelectedCells();
+            System.Text.StringBuilder Text = new System.Text.StringBuilder();
+            for (int i = 0; i < Cells.Count; i++)
+            {
+                if (i > 0)
+                {
+                    Text.Append(Cells[i].RowIndex == Cells[i - 1].RowIndex ? "\t" : "\r\n");
+                }
+                Text.Append(Convert.ToString(Cells[i].Value));
+            }
+            return Text.ToString();
+        }
+
+        /// <summary>
+        /// The lists of the replace boxes belong to the current column: they are filled again when dropped down.
+        /// </summary>
+        private void ClearReplaceLists()
+        {
+            foreach (ComboBox Box in new ComboBox[] { this.comboBoxReplace, this.comboBoxReplaceWith })
+            {
+                string Text = Box.Text;
+                Box.Items.Clear();
+                Box.Text = Text;
+            }
+        }
+
+        /// <summary>
+        /// Shows the template for new rows in the adding grid.
+        /// </summary>
+        private void ShowTemplate()
+        {
+            this._ShowingTemplate = true;
+            foreach (DataGridViewCell Cell in this.dataGridViewAdding.Rows[0].Cells)
+            {
+                object Value;
+                Cell.Value = this._Template.TryGetValue(Cell.OwningColumn.Name, out Value) ? Value : null;
+            }
+            this._ShowingTemplate = false;
+        }
+
+        /// <summary>
+        /// Inserts a new dataset with the template's values and the value of the column, and shows it.
+        /// </summary>
+        private void AddDataset(string Alias, object Value)
+        {
+            if (this._Sheet.Data == null)
+            {
+                this.QueryPage(this._Sheet.Offset, 0);
+                if (this._Sheet.Data == null)
+                {
+                    return;
+                }
+            }
+            Dictionary<string, object> Values = new Dictionary<string, object>(this._Template);
+            Values[Alias] = Value;
+            DataRow Row;
+            try
+            {
+                Row = this._Sheet.AddRow(Values);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Invalid value", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            if (!this.SaveData())
+            {
+                this._Sheet.Data.Rows.Remove(Row);
+                return;
+            }
+            this.dataGridView.CurrentCell = this.dataGridView.Rows[this.dataGridView.Rows.Count - 1].Cells[Alias];
         }
 
         #endregion
@@ -343,6 +544,20 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void comboBoxReplaceWith_DropDown(object sender, System.EventArgs e)
         {
+            DataGridViewCell Cell = this.dataGridView.CurrentCell;
+            this.ClearReplaceLists();
+            if (Cell == null || !this._Sheet.IsConnected)
+            {
+                return;
+            }
+            try
+            {
+                this.comboBoxReplaceWith.Items.AddRange(this._Sheet.ColumnValues((Column)this.dataGridView.Columns[Cell.ColumnIndex].Tag).ToArray());
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Query failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void comboBoxReplaceWith_SelectionChangeCommitted(object sender, System.EventArgs e)
@@ -351,18 +566,57 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void comboBoxReplaceWith_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs e)
         {
+            MessageBox.Show("The mode button chooses what \"Apply to selected cells\" (or Enter in the text box) does to the selected cells:\r\n"
+                + "Append: adds the text at the end of each value.\r\n"
+                + "Delete: empties the cells.\r\n"
+                + "Insert: puts the text before each value.\r\n"
+                + "Replace: replaces the text of the upper box by the text of the lower box.\r\n"
+                + "Overwrite: writes the text over the values.", "Edit modes", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            e.Handled = true;
         }
 
         private void comboBoxReplaceWith_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
+            if (e.KeyCode == Keys.Enter)
+            {
+                this.buttonEdit_Click(sender, e);
+            }
         }
 
         private void comboBoxReplace_DropDown(object sender, System.EventArgs e)
         {
+            this.comboBoxReplace.Items.Clear();
+            foreach (DataGridViewCell Cell in this.SelectedCells())
+            {
+                string Value = Convert.ToString(Cell.Value);
+                if (Value.Length > 0 && !this.comboBoxReplace.Items.Contains(Value))
+                {
+                    this.comboBoxReplace.Items.Add(Value);
+                }
+            }
         }
 
         private void buttonEdit_Click(object sender, System.EventArgs e)
         {
+            if (this._EditMode == EditMode.Replace && this.comboBoxReplace.Text.Length == 0)
+            {
+                MessageBox.Show("Enter the text to replace.", "Replace", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            List<DataGridViewCell> Cells = this.SelectedCells();
+            if (Cells.Count == 0)
+            {
+                MessageBox.Show("Select the cells to edit.", "Edit", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            this.dataGridView.EndEdit();
+            foreach (DataGridViewCell Cell in Cells)
+            {
+                if (!this.SetValue(Cell, EditValue(this._EditMode, Cell.Value, this.comboBoxReplace.Text, this.comboBoxReplaceWith.Text)))
+                {
+                    break;
+                }
+            }
         }
 
         private void numericUpDownMaxResults_ValueChanged(object sender, System.EventArgs e)
@@ -416,6 +670,11 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonEditMode_Click(object sender, System.EventArgs e)
         {
+            this._EditMode = (EditMode)(((int)this._EditMode + 1) % EditModeTexts.Length);
+            this.buttonEditMode.Image = this.imageListEditMode.Images[(int)this._EditMode];
+            this.labelReplaceWith.Text = EditModeTexts[(int)this._EditMode];
+            this.comboBoxReplace.Visible = this._EditMode == EditMode.Replace;
+            this.comboBoxReplaceWith.Enabled = this._EditMode != EditMode.Delete;
         }
 
         private void buttonFeedback_Click(object sender, System.EventArgs e)
@@ -424,6 +683,13 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void buttonMarkWholeColumn_Click(object sender, System.EventArgs e)
         {
+            DataGridViewCell Cell = this.dataGridView.CurrentCell;
+            if (Cell == null)
+            {
+                MessageBox.Show("Click a cell of the column first.", "Mark column", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            MarkColumnRange(this.dataGridView, Cell.ColumnIndex, 0, this.dataGridView.Rows.Count - 1);
         }
 
         private void buttonMainForm_Click(object sender, System.EventArgs e)
@@ -498,6 +764,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void checkBoxMarkColumnRange_Click(object sender, System.EventArgs e)
         {
+            this._RangeStart = null;
         }
 
         private void buttonResetToFactorySettings_Click(object sender, System.EventArgs e)
@@ -506,6 +773,12 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridViewAdding_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
+            {
+                return;
+            }
+            this.dataGridViewAdding.CurrentCell = this.dataGridViewAdding.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            this.dataGridViewAdding.BeginEdit(true);
         }
 
         private void dataGridViewAdding_CellMouseEnter(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
@@ -515,6 +788,16 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridViewAdding_CellValueChanged(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            if (this._ShowingTemplate || e.RowIndex < 0 || e.ColumnIndex < 0)
+            {
+                return;
+            }
+            object Value = this.dataGridViewAdding.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            this.ShowTemplate();
+            if (Value != null && Convert.ToString(Value).Length > 0)
+            {
+                this.AddDataset(this.dataGridViewAdding.Columns[e.ColumnIndex].Name, Value);
+            }
         }
 
         private void dataGridViewAdding_DataError(object sender, System.Windows.Forms.DataGridViewDataErrorEventArgs e)
@@ -524,10 +807,19 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void removeToolStripMenuItem1_Click(object sender, System.EventArgs e)
         {
+            Point Menu = this.dataGridViewAdding.PointToClient(this.contextMenuStripAdding.Bounds.Location);
+            int Index = this.dataGridViewAdding.HitTest(Menu.X, Menu.Y).ColumnIndex;
+            if (Index >= 0)
+            {
+                this._Template.Remove(this.dataGridViewAdding.Columns[Index].Name);
+                this.ShowTemplate();
+            }
         }
 
         private void buttonAddingClear_Click(object sender, System.EventArgs e)
         {
+            this._Template.Clear();
+            this.ShowTemplate();
         }
 
         private void dataGridView_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
@@ -552,6 +844,10 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridView_CellMouseDown(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
         {
+            if (this.checkBoxMarkColumnRange.Checked && this._RangeStart == null && e.RowIndex >= 0 && e.ColumnIndex >= 0)
+            {
+                this._RangeStart = this.dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            }
         }
 
         private void dataGridView_CellMouseEnter(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
@@ -561,6 +857,16 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridView_CellMouseUp(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
         {
+            if (!this.checkBoxMarkColumnRange.Checked || this._RangeStart == null || e.RowIndex < 0)
+            {
+                return;
+            }
+            if (e.RowIndex == this._RangeStart.RowIndex && e.ColumnIndex == this._RangeStart.ColumnIndex)
+            {
+                return;
+            }
+            MarkColumnRange(this.dataGridView, this._RangeStart.ColumnIndex, this._RangeStart.RowIndex, e.RowIndex);
+            this._RangeStart = null;
         }
 
         private void dataGridView_CellValueChanged(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
@@ -614,6 +920,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridView_SelectionChanged(object sender, System.EventArgs e)
         {
+            this.ClearReplaceLists();
         }
 
         private void dataGridView_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -643,22 +950,92 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void toolStripMenuItemRemove_Click(object sender, System.EventArgs e)
         {
+            List<object> Keys = new List<object>();
+            foreach (DataGridViewCell Cell in this.SelectedCells())
+            {
+                DataRowView V = Cell.OwningRow.DataBoundItem as DataRowView;
+                object Key = V == null ? DBNull.Value : V.Row[this._Sheet.MainTable.KeyAlias];
+                if (!(Key is DBNull) && !Keys.Contains(Key))
+                {
+                    Keys.Add(Key);
+                }
+            }
+            if (Keys.Count == 0)
+            {
+                MessageBox.Show("Select the rows of the datasets to delete.", "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            if (MessageBox.Show("Delete " + Keys.Count.ToString() + " dataset(s) with all their data?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+            {
+                return;
+            }
+            try
+            {
+                this._Sheet.DeleteDatasets(Keys);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Deleting failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            this.QueryPage(this._Sheet.Offset, this._Sheet.Offset);
         }
 
         private void useThisRowAsTemplateForNewRowsToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            DataGridViewCell Current = this.dataGridView.CurrentCell;
+            if (Current == null)
+            {
+                MessageBox.Show("Select a row first.", "Template", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            this._Template.Clear();
+            foreach (DataGridViewCell Cell in Current.OwningRow.Cells)
+            {
+                if (Convert.ToString(Cell.Value).Length > 0)
+                {
+                    this._Template[Cell.OwningColumn.Name] = Cell.Value;
+                }
+            }
+            this.ShowTemplate();
         }
 
         private void transferValuesToClipboardToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            this.copyValuesToClipboardToolStripMenuItem_Click(sender, e);
+            this.dataGridView.EndEdit();
+            foreach (DataGridViewCell Cell in this.SelectedCells())
+            {
+                this.SetValue(Cell, DBNull.Value);
+            }
         }
 
         private void copyValuesToClipboardToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            string Text = this.SelectedText();
+            if (Text.Length > 0)
+            {
+                Clipboard.SetText(Text);
+            }
         }
 
         private void insertValesFromClipboardToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            DataGridViewCell Current = this.dataGridView.CurrentCell;
+            string Text = Clipboard.GetText();
+            if (Current == null || string.IsNullOrEmpty(Text))
+            {
+                MessageBox.Show("Click the cell to insert at and copy tab-separated text to the clipboard first.", "Insert", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            this.dataGridView.EndEdit();
+            foreach (KeyValuePair<Point, string> V in PasteCells(Text, Current.ColumnIndex, Current.RowIndex, this.dataGridView.Columns.Count, this.dataGridView.Rows.Count))
+            {
+                if (!this.SetValue(this.dataGridView.Rows[V.Key.Y].Cells[V.Key.X], V.Value))
+                {
+                    break;
+                }
+            }
         }
 
         private void buttonFilter_Click(object sender, System.EventArgs e)

@@ -288,6 +288,83 @@ namespace DiversityWorkbench.Spreadsheet
 
         #endregion
 
+        #region Adding and removing
+
+        /// <summary>
+        /// Adds a new row with the values (by column alias) to Data; SaveChanges inserts it as a new dataset.
+        /// Values of columns not in Data are left out; a value the column does not take throws.
+        /// </summary>
+        public DataRow AddRow(Dictionary<string, object> Values)
+        {
+            DataRow Row = this.Data.NewRow();
+            foreach (KeyValuePair<string, object> V in Values)
+            {
+                if (this.Data.Columns.Contains(V.Key))
+                {
+                    Row[V.Key] = V.Value ?? DBNull.Value;
+                }
+            }
+            this.Data.Rows.Add(Row);
+            return Row;
+        }
+
+        /// <summary>
+        /// Deletes the datasets with the main table's keys in one transaction, the rows of child tables first.
+        /// </summary>
+        public void DeleteDatasets(List<object> Keys)
+        {
+            NpgsqlTransaction Transaction = this.Connection.BeginTransaction();
+            try
+            {
+                foreach (object Key in Keys)
+                {
+                    this.Delete(this.MainTable, Quote(this.MainTable.KeyColumn) + " = @Key", Key, Transaction);
+                }
+                Transaction.Commit();
+            }
+            catch (Exception)
+            {
+                Transaction.Rollback();
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Deletes the rows of the table matching the condition (on @Key), after the rows of its child tables that refer to them.
+        /// </summary>
+        private void Delete(Table Table, string Where, object Key, NpgsqlTransaction Transaction)
+        {
+            foreach (Table Child in this.Tables.FindAll(T => T.ParentTable == Table))
+            {
+                this.Delete(Child, Quote(Child.ParentKeyColumn) + " IN (SELECT " + Quote(Table.KeyColumn) + " FROM " + Quote(Table.Name) + " WHERE " + Where + ")", Key, Transaction);
+            }
+            NpgsqlCommand Command = new NpgsqlCommand("DELETE FROM " + Quote(Table.Name) + " WHERE " + Where, this.Connection, Transaction);
+            Command.Parameters.AddWithValue("@Key", Key);
+            Command.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// The distinct values of the column in the database, as text.
+        /// </summary>
+        public List<string> ColumnValues(Column Column)
+        {
+            string Name = Quote(Column.Name);
+            NpgsqlCommand Command = new NpgsqlCommand("SELECT CAST(" + Name + " AS text) FROM " + Quote(Column.Table.Name) + " WHERE " + Name
+                + " IS NOT NULL GROUP BY " + Name + " ORDER BY " + Name, this.Connection);
+            Command.CommandTimeout = this.Timeout;
+            List<string> Values = new List<string>();
+            using (NpgsqlDataReader Reader = Command.ExecuteReader())
+            {
+                while (Reader.Read())
+                {
+                    Values.Add(Reader.GetString(0));
+                }
+            }
+            return Values;
+        }
+
+        #endregion
+
         #region Saving
 
         /// <summary>
