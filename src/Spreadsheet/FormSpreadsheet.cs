@@ -327,11 +327,32 @@ namespace DiversityWorkbench.Spreadsheet
         }
 
         /// <summary>
+        /// The data grid's current cell is always being edited (EditOnEnter), so its text box gets the keys:
+        /// they go to dataGridView_KeyDown when several cells are selected or a block of text is pasted.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (this.dataGridView.IsCurrentCellInEditMode && (this.dataGridView.SelectedCells.Count > 1
+                || keyData == (Keys.Control | Keys.V) && Clipboard.GetText().IndexOfAny(new char[] { '\t', '\n' }) >= 0))
+            {
+                KeyEventArgs e = new KeyEventArgs(keyData);
+                this.dataGridView_KeyDown(this.dataGridView, e);
+                if (e.Handled)
+                {
+                    return true;
+                }
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>
         /// Shows the template for new rows in the adding grid.
         /// </summary>
         private void ShowTemplate()
         {
             this._ShowingTemplate = true;
+            this.dataGridViewAdding.CancelEdit();
+            this.dataGridViewAdding.EndEdit();
             foreach (DataGridViewCell Cell in this.dataGridViewAdding.Rows[0].Cells)
             {
                 object Value;
@@ -927,6 +948,7 @@ namespace DiversityWorkbench.Spreadsheet
         {
             if (e.KeyCode == Keys.Delete && !this.dataGridView.ReadOnly)
             {
+                this.dataGridView.EndEdit();
                 foreach (DataGridViewCell Cell in this.dataGridView.SelectedCells)
                 {
                     if (!Cell.ReadOnly)
