@@ -332,7 +332,7 @@ namespace DiversityWorkbench.Spreadsheet
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (this.dataGridView.IsCurrentCellInEditMode && (this.dataGridView.SelectedCells.Count > 1
+            if (this.dataGridView.ContainsFocus && this.dataGridView.IsCurrentCellInEditMode && (this.dataGridView.SelectedCells.Count > 1
                 || keyData == (Keys.Control | Keys.V) && Clipboard.GetText().IndexOfAny(new char[] { '\t', '\n' }) >= 0))
             {
                 KeyEventArgs e = new KeyEventArgs(keyData);
@@ -865,7 +865,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridView_CellMouseDown(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
         {
-            if (this.checkBoxMarkColumnRange.Checked && this._RangeStart == null && e.RowIndex >= 0 && e.ColumnIndex >= 0)
+            if (this.checkBoxMarkColumnRange.Checked && (this._RangeStart == null || this._RangeStart.DataGridView == null) && e.RowIndex >= 0 && e.ColumnIndex >= 0)
             {
                 this._RangeStart = this.dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
             }
@@ -878,7 +878,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void dataGridView_CellMouseUp(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
         {
-            if (!this.checkBoxMarkColumnRange.Checked || this._RangeStart == null || e.RowIndex < 0)
+            if (!this.checkBoxMarkColumnRange.Checked || this._RangeStart == null || this._RangeStart.DataGridView == null || e.RowIndex < 0)
             {
                 return;
             }
