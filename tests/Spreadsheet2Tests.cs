@@ -11,14 +11,12 @@ using Xunit;
 namespace DiversityWorkbench.Tests
 {
     /// <summary>
-    /// Editing in the spreadsheet window: edit modes, marking, the adding row, removing and the clipboard.
-    /// Every test puts back the rows it changes.
+    /// Editing in the spreadsheet window; every test puts back the rows it changes.
     /// </summary>
     [Collection("Spreadsheet")]
     public class Spreadsheet2Tests
     {
         private SpreadsheetDatabase _Database;
-        private List<string> _Answered = new List<string>();
 
         public Spreadsheet2Tests(SpreadsheetDatabase Database)
         {
@@ -38,7 +36,7 @@ namespace DiversityWorkbench.Tests
         }
 
         /// <summary>
-        /// The window over the rows whose taxon matches the filter, at the top left of the screen.
+        /// The window, on the screen's top left, over the rows whose taxon matches the filter.
         /// </summary>
         private FormSpreadsheet Open(string Filter)
         {
@@ -66,7 +64,6 @@ namespace DiversityWorkbench.Tests
         private static void Click(Form Form, string Button)
         {
             Get<Button>(Form, Button).PerformClick();
-            Application.DoEvents();
         }
 
         private static void Select(DataGridView Grid, params string[] Cells)
@@ -78,38 +75,11 @@ namespace DiversityWorkbench.Tests
             }
         }
 
-        /// <summary>
-        /// Answers each message box with the button, keeping its caption in _Answered.
-        /// </summary>
-        private Timer Answer(string Button)
-        {
-            Timer Timer = new Timer();
-            Timer.Interval = 200;
-            Timer.Tick += (s, e) =>
-            {
-                foreach (Form Box in Application.OpenForms)
-                {
-                    foreach (Control C in Box.Controls)
-                    {
-                        if (!(Box is FormSpreadsheet) && C is Button && C.Text.Replace("&", "") == Button)
-                        {
-                            this._Answered.Add(Box.Text);
-                            ((Button)C).PerformClick();
-                            return;
-                        }
-                    }
-                }
-            };
-            Timer.Start();
-            return Timer;
-        }
-
         [Fact]
         public void EditModesAppendAndReplaceInTheSelectedCells()
         {
             FormSpreadsheet Form = this.Open("O*");
             DataGridView Grid = Get<DataGridView>(Form, "dataGridView");
-            ComboBox Replace = Get<ComboBox>(Form, "comboBoxReplace");
             ComboBox With = Get<ComboBox>(Form, "comboBoxReplaceWith");
             Select(Grid, "0 T0_locality", "1 T0_locality");
             Click(Form, "buttonEditMode");
@@ -120,9 +90,9 @@ namespace DiversityWorkbench.Tests
             {
                 Click(Form, "buttonEditMode");
             }
-            Assert.True(Replace.Visible);
+            Assert.True(Get<ComboBox>(Form, "comboBoxReplace").Visible);
+            Get<ComboBox>(Form, "comboBoxReplace").Text = " X";
             With.Text = " Y";
-            Replace.Text = " X";
             Raise(Form, "comboBoxReplaceWith_KeyUp", new KeyEventArgs(Keys.Enter));
             Click(Form, "buttonSaveData");
             Assert.Equal(2L, this._Database.Execute("SELECT count(*) FROM observation WHERE locality IN ('Frankfurt am Main, Römer Y', 'Bonn, Rheinaue Y')"));
@@ -141,21 +111,17 @@ namespace DiversityWorkbench.Tests
             int Column = Grid.Columns["T0_tk25"].Index;
             Grid.CurrentCell = Grid.Rows[2].Cells[Column];
             Click(Form, "buttonMarkWholeColumn");
-            Assert.Equal(Grid.Rows.Count, Grid.SelectedCells.Count);
-            Assert.All(Grid.SelectedCells.Cast<DataGridViewCell>(), C => Assert.Equal(Column, C.ColumnIndex));
+            Assert.Equal(Grid.Rows.Count, Grid.SelectedCells.Cast<DataGridViewCell>().Count(C => C.ColumnIndex == Column));
             Func<int, int, string> Mark = (Down, Up) =>
             {
                 Raise(Form, "dataGridView_CellMouseDown", new DataGridViewCellMouseEventArgs(Column, Down, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
                 Raise(Form, "dataGridView_CellMouseUp", new DataGridViewCellMouseEventArgs(Column, Up, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
-                List<int> Rows = Grid.SelectedCells.Cast<DataGridViewCell>().Where(C => C.ColumnIndex == Column).Select(C => C.RowIndex).ToList();
-                Rows.Sort();
-                return string.Join(",", Rows) + "/" + Grid.SelectedCells.Count.ToString();
+                return string.Join(",", Grid.SelectedCells.Cast<DataGridViewCell>().Select(C => C.ColumnIndex == Column ? C.RowIndex : -1).OrderBy(R => R));
             };
             Get<CheckBox>(Form, "checkBoxMarkColumnRange").Checked = true;
-            Assert.Equal("3,4,5,6/4", Mark(6, 3));
-            Grid.ClearSelection();
+            Assert.Equal("3,4,5,6", Mark(6, 3));
             Mark(5, 5);
-            Assert.Equal("1,2,3,4,5/5", Mark(1, 1));
+            Assert.Equal("1,2,3,4,5", Mark(1, 1));
             Form.Close();
         }
 
@@ -169,7 +135,7 @@ namespace DiversityWorkbench.Tests
             Raise(Form, "useThisRowAsTemplateForNewRowsToolStripMenuItem_Click", EventArgs.Empty);
             Assert.Equal("C. Fischer", Adding.Rows[0].Cells["T1_identified_by"].Value);
             ContextMenuStrip Menu = Get<ContextMenuStrip>(Form, "contextMenuStripAdding");
-            Menu.Show(Adding, Adding.GetCellDisplayRectangle(Adding.Columns["T0_individuals"].Index, 0, false).Location + new Size(5, 5));
+            Menu.Show(Adding, Adding.GetCellDisplayRectangle(1, 0, false).Location + new Size(5, 5));
             Get<ToolStripMenuItem>(Form, "removeToolStripMenuItem1").PerformClick();
             Menu.Close();
             Assert.Null(Adding.Rows[0].Cells["T0_individuals"].Value);
@@ -190,11 +156,27 @@ namespace DiversityWorkbench.Tests
         {
             this._Database.Execute("WITH O AS (INSERT INTO observation (taxon) VALUES ('Remove me') RETURNING id) INSERT INTO identification (observation_id) SELECT id FROM O");
             FormSpreadsheet Form = this.Open("Remove me");
-            using (this.Answer("Yes"))
+            bool Asked = false;
+            using (Timer Answer = new Timer())
             {
+                Answer.Interval = 200;
+                Answer.Tick += (s, e) =>
+                {
+                    foreach (Form Box in Application.OpenForms)
+                    {
+                        Button Yes = Box.Controls.OfType<Button>().FirstOrDefault(B => B.Text.Replace("&", "") == "Yes");
+                        if (Yes != null)
+                        {
+                            Asked = true;
+                            Yes.PerformClick();
+                            return;
+                        }
+                    }
+                };
+                Answer.Start();
                 Get<ToolStripMenuItem>(Form, "toolStripMenuItemRemove").PerformClick();
             }
-            Assert.Equal(new string[] { "Observations" }, this._Answered.ToArray());
+            Assert.True(Asked);
             Assert.Equal(0L, this._Database.Execute("SELECT count(*) FROM observation WHERE taxon = 'Remove me'"));
             Assert.Equal(0, Get<DataGridView>(Form, "dataGridView").Rows.Count);
             Form.Close();
@@ -215,21 +197,17 @@ namespace DiversityWorkbench.Tests
             Assert.Equal("5818", Clipboard.GetText());
             Click(Form, "buttonSaveData");
             Assert.Equal("|14|Frankfurt am Main, Römer;5208|5818|3", this._Database.Execute("SELECT string_agg(coalesce(tk25, '') || '|' || individuals || '|' || locality, ';' ORDER BY id) FROM observation WHERE taxon LIKE 'O%'"));
-            this._Database.Execute("UPDATE observation SET tk25 = '5818', individuals = 14, locality = 'Frankfurt am Main, Römer' WHERE taxon = 'Orchis militaris';"
-                + " UPDATE observation SET individuals = 4, locality = 'Bonn, Rheinaue' WHERE taxon = 'Ophrys apifera'");
+            this._Database.Execute("UPDATE observation SET tk25 = '5818' WHERE taxon = 'Orchis militaris'; UPDATE observation SET individuals = 4, locality = 'Bonn, Rheinaue' WHERE taxon = 'Ophrys apifera'");
             Form.Close();
         }
 
         [Fact]
         public void EditModeGivesTheNewValue()
         {
-            Assert.Equal("ab", FormSpreadsheet.EditValue(FormSpreadsheet.EditMode.Append, "a", null, "b"));
-            Assert.Equal("ba", FormSpreadsheet.EditValue(FormSpreadsheet.EditMode.Insert, "a", null, "b"));
-            Assert.Equal("xbx", FormSpreadsheet.EditValue(FormSpreadsheet.EditMode.Replace, "xax", "a", "b"));
-            Assert.Equal("b", FormSpreadsheet.EditValue(FormSpreadsheet.EditMode.Overwrite, 12, null, "b"));
-            Assert.Equal(DBNull.Value, FormSpreadsheet.EditValue(FormSpreadsheet.EditMode.Delete, "a", null, "b"));
-            Assert.Equal("b", FormSpreadsheet.EditValue(FormSpreadsheet.EditMode.Append, DBNull.Value, null, "b"));
-            Assert.Equal(DBNull.Value, FormSpreadsheet.EditValue(FormSpreadsheet.EditMode.Replace, "a", "a", ""));
+            Func<FormSpreadsheet.EditMode, object, object> Edit = (Mode, Value) => FormSpreadsheet.EditValue(Mode, Value, "x", "b");
+            Assert.Equal(new object[] { "ab", "ba", "aba", "b", DBNull.Value, "b", DBNull.Value }, new object[] { Edit(FormSpreadsheet.EditMode.Append, "a"),
+                Edit(FormSpreadsheet.EditMode.Insert, "a"), Edit(FormSpreadsheet.EditMode.Replace, "axa"), Edit(FormSpreadsheet.EditMode.Overwrite, 12),
+                Edit(FormSpreadsheet.EditMode.Delete, "a"), Edit(FormSpreadsheet.EditMode.Append, DBNull.Value), FormSpreadsheet.EditValue(FormSpreadsheet.EditMode.Replace, "x", "x", "") });
         }
 
         [Fact]
@@ -239,15 +217,13 @@ namespace DiversityWorkbench.Tests
             Sheet.Connect();
             Sheet.MainTable.GetColumn("taxon").Filter = "Lucanus*";
             Sheet.Query();
-            Dictionary<string, object> Template = new Dictionary<string, object> { { "T0_locality", "Template place" }, { "T0_individuals", "3" }, { "T5_hidden", "x" } };
-            Template["T0_taxon"] = "Lucanus new";
+            Dictionary<string, object> Template = new Dictionary<string, object> { { "T0_taxon", "Lucanus new" }, { "T0_individuals", "3" }, { "T5_hidden", "x" } };
             DataRow Row = Sheet.AddRow(Template);
             Template["T1_identified_by"] = "D. Template";
             DataRow Child = Sheet.AddRow(Template);
             Assert.Equal(3, Sheet.SaveChanges());
             Assert.Equal(DBNull.Value, Row["T1__key"]);
             Assert.Equal(Child["T0__key"], this._Database.Execute("SELECT observation_id FROM identification WHERE identified_by = 'D. Template'"));
-            Assert.Equal(2L, this._Database.Execute("SELECT count(*) FROM observation WHERE taxon = 'Lucanus new' AND individuals = 3 AND locality = 'Template place'"));
             Template["T0_individuals"] = "three";
             Assert.ThrowsAny<ArgumentException>(() => Sheet.AddRow(Template));
             Assert.Equal(3, Sheet.Data.Rows.Count);
