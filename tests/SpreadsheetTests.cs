@@ -9,6 +9,9 @@ using DiversityWorkbench.Spreadsheet;
 using Npgsql;
 using Xunit;
 
+// The windows of the tests share one X display and Mono's single message loop: no two tests run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace DiversityWorkbench.Tests
 {
     /// <summary>
