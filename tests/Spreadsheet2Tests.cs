@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DiversityWorkbench.Spreadsheet;
 using Xunit;
+using static DiversityWorkbench.Tests.SpreadsheetWindow;
 
 namespace DiversityWorkbench.Tests
 {
@@ -25,45 +25,22 @@ namespace DiversityWorkbench.Tests
 
         private Sheet BuildSheet()
         {
-            Sheet Sheet = new Sheet("Observations", this._Database.Connection);
-            Table Observation = Sheet.AddTable(new Table("observation", "Observation", Color.LightYellow, "id"));
+            Sheet Sheet = this._Database.BuildSheet("Observations", "identified_by", "By");
             foreach (string Name in new string[] { "taxon", "individuals", "locality", "tk25", "quadrant" })
             {
-                Observation.AddColumn(Name, Name, null);
+                Sheet.MainTable.AddColumn(Name, Name, null);
             }
-            Sheet.AddTable(new Table("identification", "Identification", Color.LightGreen, "id", Observation, "observation_id")).AddColumn("identified_by", "By", null);
             return Sheet;
         }
 
         /// <summary>
-        /// The window, on the screen's top left, over the rows whose taxon matches the filter.
+        /// The window over the rows whose taxon matches the filter.
         /// </summary>
         private FormSpreadsheet Open(string Filter)
         {
             Sheet Sheet = this.BuildSheet();
-            FormSpreadsheet Form = new FormSpreadsheet(Sheet);
-            Form.StartPosition = FormStartPosition.Manual;
-            Form.Bounds = new Rectangle(0, 0, 620, 440);
-            Form.Show();
-            Application.DoEvents();
             Sheet.MainTable.GetColumn("taxon").Filter = Filter;
-            Click(Form, "buttonStart");
-            return Form;
-        }
-
-        private static T Get<T>(Form Form, string Name)
-        {
-            return (T)typeof(FormSpreadsheet).GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
-        }
-
-        private static void Raise(Form Form, string Handler, EventArgs e)
-        {
-            typeof(FormSpreadsheet).GetMethod(Handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { Form, e });
-        }
-
-        private static void Click(Form Form, string Button)
-        {
-            Get<Button>(Form, Button).PerformClick();
+            return SpreadsheetWindow.Open(Sheet, "buttonStart");
         }
 
         private static void Select(DataGridView Grid, params string[] Cells)
@@ -156,27 +133,7 @@ namespace DiversityWorkbench.Tests
         {
             this._Database.Execute("WITH O AS (INSERT INTO observation (taxon) VALUES ('Remove me') RETURNING id) INSERT INTO identification (observation_id) SELECT id FROM O");
             FormSpreadsheet Form = this.Open("Remove me");
-            bool Asked = false;
-            using (Timer Answer = new Timer())
-            {
-                Answer.Interval = 200;
-                Answer.Tick += (s, e) =>
-                {
-                    foreach (Form Box in Application.OpenForms)
-                    {
-                        Button Yes = Box.Controls.OfType<Button>().FirstOrDefault(B => B.Text.Replace("&", "") == "Yes");
-                        if (Yes != null)
-                        {
-                            Asked = true;
-                            Yes.PerformClick();
-                            return;
-                        }
-                    }
-                };
-                Answer.Start();
-                Get<ToolStripMenuItem>(Form, "toolStripMenuItemRemove").PerformClick();
-            }
-            Assert.True(Asked);
+            Assert.NotEmpty(Answer("", () => Get<ToolStripMenuItem>(Form, "toolStripMenuItemRemove").PerformClick()));
             Assert.Equal(0L, this._Database.Execute("SELECT count(*) FROM observation WHERE taxon = 'Remove me'"));
             Assert.Equal(0, Get<DataGridView>(Form, "dataGridView").Rows.Count);
             Form.Close();

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using DiversityWorkbench.Spreadsheet;
 using Xunit;
+using static DiversityWorkbench.Tests.SpreadsheetWindow;
 
 namespace DiversityWorkbench.Tests
 {
@@ -35,83 +36,13 @@ namespace DiversityWorkbench.Tests
 
         private Sheet BuildSheet()
         {
-            Sheet Sheet = new Sheet("Spreadsheet3", this._Database.Connection);
-            Table Observation = Sheet.AddTable(new Table("observation", "Observation", Color.LightYellow, "id"));
-            Observation.AddColumn("taxon", "Taxon", null);
-            Observation.AddColumn("observed_on", "Date", null);
-            Observation.AddColumn("locality", "Locality", null).Webservices.Add(new WebserviceGfbioIsoCountries());
-            Sheet.AddTable(new Table("identification", "Identification", Color.LightGreen, "id", Observation, "observation_id")).AddColumn("remark", "Remark", null);
+            Sheet Sheet = this._Database.BuildSheet("Spreadsheet3", "remark", "Remark");
+            Sheet.MainTable.AddColumn("taxon", "Taxon", null);
+            Sheet.MainTable.AddColumn("observed_on", "Date", null);
+            Sheet.MainTable.AddColumn("locality", "Locality", null).Webservices.Add(new WebserviceGfbioIsoCountries());
             Sheet.ProjectTable = "project";
             Sheet.ProjectColumn = "project_id";
             return Sheet;
-        }
-
-        private static T Get<T>(Form Form, string Name)
-        {
-            return (T)typeof(FormSpreadsheet).GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
-        }
-
-        private static FormSpreadsheet Open(Sheet Sheet)
-        {
-            FormSpreadsheet Form = new FormSpreadsheet(Sheet);
-            Form.Show();
-            Application.DoEvents();
-            return Form;
-        }
-
-        private static void Click(Form Form, string Button)
-        {
-            Get<Button>(Form, Button).PerformClick();
-            Application.DoEvents();
-        }
-
-        /// <summary>
-        /// Answers each dialog that opens while Act runs: types Text into its text field, presses its first
-        /// button that is not Cancel and notes the dialog's title.
-        /// </summary>
-        private static List<string> Answer(string Text, Action Act)
-        {
-            List<string> Titles = new List<string>();
-            List<Form> Answered = new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms));
-            Func<Control, List<Control>> All = null;
-            All = C =>
-            {
-                List<Control> L = new List<Control>();
-                foreach (Control X in C.Controls)
-                {
-                    L.Add(X);
-                    L.AddRange(All(X));
-                }
-                return L;
-            };
-            Timer Timer = new Timer();
-            Timer.Interval = 200;
-            Timer.Tick += (s, e) =>
-            {
-                foreach (Form Box in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
-                {
-                    if (!Box.Visible || Answered.Contains(Box))
-                    {
-                        continue;
-                    }
-                    Answered.Add(Box);
-                    Titles.Add(Box.Text);
-                    Button OK = null;
-                    foreach (Control C in All(Box))
-                    {
-                        if (C is TextBox || (C is ComboBox && ((ComboBox)C).DropDownStyle != ComboBoxStyle.DropDownList))
-                        {
-                            C.Text = Text;
-                        }
-                        OK = OK ?? (C is Button && C.Text.Replace("&", "") != "Cancel" ? (Button)C : null);
-                    }
-                    OK.PerformClick();
-                }
-            };
-            Timer.Start();
-            Act();
-            Timer.Dispose();
-            return Titles;
         }
 
         [Fact]
@@ -179,9 +110,7 @@ namespace DiversityWorkbench.Tests
         public void TablesAreHiddenAndShownAgainAndWidthsFitTheContent()
         {
             Sheet Sheet = this.BuildSheet();
-            FormSpreadsheet Form = Open(Sheet);
-            Click(Form, "buttonConnect");
-            Click(Form, "buttonStart");
+            FormSpreadsheet Form = Open(Sheet, "buttonConnect", "buttonStart");
             HideTable(Form, "observation");
             HideTable(Form, "identification");
             Assert.Equal("Taxon,Date,Locality", Columns(Form));
@@ -209,9 +138,7 @@ namespace DiversityWorkbench.Tests
             this._Database.Execute("INSERT INTO observation (taxon, observed_on, locality) VALUES ('Exported', '2024-01-02', E'a\\tb'), ('Exported', NULL, 'c')");
             Sheet Sheet = this.BuildSheet();
             Sheet.MainTable.GetColumn("taxon").Filter = "Exported";
-            FormSpreadsheet Form = Open(Sheet);
-            Click(Form, "buttonConnect");
-            Click(Form, "buttonStart");
+            FormSpreadsheet Form = Open(Sheet, "buttonConnect", "buttonStart");
             string File = Path.Combine(this._Folder, "export.txt");
             Answer(File, () => Click(Form, "buttonExport"));
             this._Database.Execute("DELETE FROM observation WHERE taxon = 'Exported'");

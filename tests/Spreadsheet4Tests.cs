@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DiversityWorkbench.Spreadsheet;
 using Xunit;
+using static DiversityWorkbench.Tests.SpreadsheetWindow;
 
 namespace DiversityWorkbench.Tests
 {
@@ -27,8 +28,8 @@ namespace DiversityWorkbench.Tests
 
         private Sheet BuildSheet()
         {
-            Sheet Sheet = new Sheet("Observations", this._Database.Connection);
-            Table Observation = Sheet.AddTable(new Table("observation", "Observation", Color.LightYellow, "id"));
+            Sheet Sheet = this._Database.BuildSheet("Observations", null, null);
+            Table Observation = Sheet.MainTable;
             Column Country = Observation.AddColumn("country", "Country", null);
             Country.Webservices.Add(new WebserviceGfbioIsoCountries());
             Country.Webservices.Add(new WebserviceGfbioGeonames());
@@ -47,25 +48,11 @@ namespace DiversityWorkbench.Tests
         /// </summary>
         private FormSpreadsheet Open(Sheet Sheet, int Row, string Column)
         {
-            FormSpreadsheet Form = new FormSpreadsheet(Sheet);
-            Form.Show();
-            Application.DoEvents();
-            Get<Button>(Form, "buttonStart").PerformClick();
+            FormSpreadsheet Form = SpreadsheetWindow.Open(Sheet, "buttonStart");
             DataGridView Grid = Get<DataGridView>(Form, "dataGridView");
             Grid.CurrentCell = Grid.Rows[Row].Cells["T0_" + Column];
             Application.DoEvents();
             return Form;
-        }
-
-        private static T Get<T>(Form Form, string Name)
-        {
-            return (T)typeof(FormSpreadsheet).GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
-        }
-
-        private static void Raise(Form Form, string Handler)
-        {
-            typeof(FormSpreadsheet).GetMethod(Handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { Form, EventArgs.Empty });
-            Application.DoEvents();
         }
 
         private static int Count(Form Map, string Field)

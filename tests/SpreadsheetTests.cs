@@ -2,12 +2,12 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using DiversityWorkbench.Spreadsheet;
 using Npgsql;
 using Xunit;
+using static DiversityWorkbench.Tests.SpreadsheetWindow;
 
 // The windows of the tests share one X display and Mono's single message loop: no two tests run at once.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -43,6 +43,20 @@ namespace DiversityWorkbench.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "example", "schema.sql", "config"));
         }
 
+        /// <summary>
+        /// The sheet Name over the table observation, with the table identification below it where Identification names a column of it.
+        /// </summary>
+        public Sheet BuildSheet(string Name, string Identification, string DisplayText)
+        {
+            Sheet Sheet = new Sheet(Name, this.Connection);
+            Table Observation = Sheet.AddTable(new Table("observation", "Observation", Color.LightYellow, "id"));
+            if (Identification != null)
+            {
+                Sheet.AddTable(new Table("identification", "Identification", Color.LightGreen, "id", Observation, "observation_id")).AddColumn(Identification, DisplayText, null);
+            }
+            return Sheet;
+        }
+
         public object Execute(string SQL)
         {
             using (NpgsqlConnection C = new NpgsqlConnection(this.Connection.ConnectionString))
@@ -70,32 +84,21 @@ namespace DiversityWorkbench.Tests
 
         private Sheet BuildSheet()
         {
-            Sheet Sheet = new Sheet("Observations", this._Database.Connection);
-            Table Observation = Sheet.AddTable(new Table("observation", "Observation", Color.LightYellow, "id"));
-            Observation.AddColumn("taxon", "Taxon", null);
-            Observation.AddColumn("individuals", "Individuals", null);
-            Observation.AddColumn("project_id", "Project", null);
-            Table Identification = Sheet.AddTable(new Table("identification", "Identification", Color.LightGreen, "id", Observation, "observation_id"));
-            Identification.AddColumn("remark", "Remark", null);
+            Sheet Sheet = this._Database.BuildSheet("Observations", "remark", "Remark");
+            Sheet.MainTable.AddColumn("taxon", "Taxon", null);
+            Sheet.MainTable.AddColumn("individuals", "Individuals", null);
+            Sheet.MainTable.AddColumn("project_id", "Project", null);
             Sheet.ProjectTable = "project";
             Sheet.ProjectColumn = "project_id";
             return Sheet;
         }
 
-        private static T Get<T>(Form Form, string Name)
+        /// <summary>
+        /// Clicks the button and gives the result range shown then.
+        /// </summary>
+        private static string Page(Form Form, string Button)
         {
-            return (T)typeof(FormSpreadsheet).GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
-        }
-
-        private static void Raise(Form Form, string Handler, EventArgs e)
-        {
-            typeof(FormSpreadsheet).GetMethod(Handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { Form, e });
-        }
-
-        private static string Click(Form Form, string Button)
-        {
-            Get<Button>(Form, Button).PerformClick();
-            Application.DoEvents();
+            Click(Form, Button);
             return Get<Label>(Form, "labelResultRange").Text + " " + Get<Label>(Form, "labelResultMax").Text;
         }
 
@@ -104,26 +107,23 @@ namespace DiversityWorkbench.Tests
         {
             Sheet Sheet = this.BuildSheet();
             Sheet.MaxResults = 5;
-            FormSpreadsheet Form = new FormSpreadsheet(Sheet);
-            Form.Show();
-            Application.DoEvents();
-            Click(Form, "buttonConnect");
-            Assert.Equal("1 - 5 of 13", Click(Form, "buttonStart"));
-            Assert.Equal("6 - 10 of 13", Click(Form, "buttonNext"));
-            Assert.Equal("1 - 5 of 13", Click(Form, "buttonPrevious"));
+            FormSpreadsheet Form = Open(Sheet, "buttonConnect");
+            Assert.Equal("1 - 5 of 13", Page(Form, "buttonStart"));
+            Assert.Equal("6 - 10 of 13", Page(Form, "buttonNext"));
+            Assert.Equal("1 - 5 of 13", Page(Form, "buttonPrevious"));
 
             Get<ComboBox>(Form, "comboBoxProject").SelectedIndex = 1;
             Raise(Form, "comboBoxProject_SelectionChangeCommitted", EventArgs.Empty);
-            Assert.Equal("1 - 5 of 5", Click(Form, "buttonStart"));
+            Assert.Equal("1 - 5 of 5", Page(Form, "buttonStart"));
             Get<CheckBox>(Form, "checkBoxProject").Checked = false;
             Raise(Form, "checkBoxProject_Click", EventArgs.Empty);
-            Assert.Equal("1 - 5 of 13", Click(Form, "buttonStart"));
+            Assert.Equal("1 - 5 of 13", Page(Form, "buttonStart"));
 
             DataGridView Filter = Get<DataGridView>(Form, "dataGridViewFilter");
             Raise(Form, "dataGridViewFilter_CellDoubleClick", new DataGridViewCellEventArgs(0, 0));
             Filter.EditingControl.Text = "quercus*";
             Filter.EndEdit();
-            Assert.Equal("1 - 2 of 2", Click(Form, "buttonFilter"));
+            Assert.Equal("1 - 2 of 2", Page(Form, "buttonFilter"));
 
             DataGridView Grid = Get<DataGridView>(Form, "dataGridView");
             Grid.Rows[0].Cells["T0_individuals"].Value = 99;
@@ -138,25 +138,7 @@ namespace DiversityWorkbench.Tests
             Click(Form, "buttonReadOnly");
 
             Grid.Rows[1].Cells["T0_individuals"].Value = 77;
-            Timer Answer = new Timer();
-            Answer.Interval = 300;
-            Answer.Tick += (s, e) =>
-            {
-                foreach (Form Box in Application.OpenForms)
-                {
-                    foreach (Control C in Box.Controls)
-                    {
-                        if (Box != Form && C is Button && C.Text.Replace("&", "") == "Yes")
-                        {
-                            Answer.Stop();
-                            ((Button)C).PerformClick();
-                            return;
-                        }
-                    }
-                }
-            };
-            Answer.Start();
-            Form.Close();
+            Answer("", () => Form.Close());
             Assert.True(Form.IsDisposed);
             Assert.Equal(77, this._Database.Execute("SELECT individuals FROM observation WHERE taxon = 'Quercus petraea'"));
         }
