@@ -974,13 +974,7 @@ namespace DiversityWorkbench.Spreadsheet
         /// </summary>
         private void SendFeedback()
         {
-            Npgsql.NpgsqlCommand Command = this._Sheet.SelectCommand();
-            string SQL = Command.CommandText;
-            foreach (Npgsql.NpgsqlParameter P in Command.Parameters)
-            {
-                SQL += "\r\n" + P.ParameterName + " = " + Convert.ToString(P.Value);
-            }
-            string Url = "mailto:?subject=" + Uri.EscapeDataString("Feedback on the spreadsheet " + this._Sheet.Name) + "&body=" + Uri.EscapeDataString(SQL);
+            string Url = "mailto:?subject=" + Uri.EscapeDataString("Feedback on the spreadsheet " + this._Sheet.Name) + "&body=" + Uri.EscapeDataString(this._Sheet.SqlText());
             try
             {
                 if (Environment.OSVersion.Platform == PlatformID.Unix)
