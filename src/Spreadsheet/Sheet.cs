@@ -148,13 +148,22 @@ namespace DiversityWorkbench.Spreadsheet
         }
 
         /// <summary>
+        /// A command on the connection (in the transaction, if one is given) with the sheet's timeout.
+        /// </summary>
+        private NpgsqlCommand NewCommand(string SQL, NpgsqlTransaction Transaction)
+        {
+            NpgsqlCommand Command = new NpgsqlCommand(SQL, this.Connection, Transaction);
+            Command.CommandTimeout = this.Timeout;
+            return Command;
+        }
+
+        /// <summary>
         /// The projects of the project table: columns ID and Name.
         /// </summary>
         public DataTable Projects()
         {
-            NpgsqlCommand Command = new NpgsqlCommand("SELECT " + Quote(this.ProjectKeyColumn) + " AS \"ID\", " + Quote(this.ProjectNameColumn)
-                + " AS \"Name\" FROM " + Quote(this.ProjectTable) + " ORDER BY 2", this.Connection);
-            Command.CommandTimeout = this.Timeout;
+            NpgsqlCommand Command = this.NewCommand("SELECT " + Quote(this.ProjectKeyColumn) + " AS \"ID\", " + Quote(this.ProjectNameColumn)
+                + " AS \"Name\" FROM " + Quote(this.ProjectTable) + " ORDER BY 2", null);
             DataTable Projects = new DataTable();
             new NpgsqlDataAdapter(Command).Fill(Projects);
             return Projects;
@@ -218,8 +227,7 @@ namespace DiversityWorkbench.Spreadsheet
         /// </summary>
         public NpgsqlCommand SelectCommand()
         {
-            NpgsqlCommand Command = new NpgsqlCommand("", this.Connection);
-            Command.CommandTimeout = this.Timeout;
+            NpgsqlCommand Command = this.NewCommand("", null);
             List<string> Select = new List<string>();
             List<string> Keys = new List<string>();
             foreach (Table T in this.ShownTables())
@@ -244,8 +252,7 @@ namespace DiversityWorkbench.Spreadsheet
         /// </summary>
         public NpgsqlCommand CountCommand()
         {
-            NpgsqlCommand Command = new NpgsqlCommand("", this.Connection);
-            Command.CommandTimeout = this.Timeout;
+            NpgsqlCommand Command = this.NewCommand("", null);
             Command.CommandText = "SELECT COUNT(*)" + this.FromAndWhere(Command);
             return Command;
         }
@@ -378,7 +385,7 @@ namespace DiversityWorkbench.Spreadsheet
             {
                 this.Delete(Child, Quote(Child.ParentKeyColumn) + " IN (SELECT " + Quote(Table.KeyColumn) + " FROM " + Quote(Table.Name) + " WHERE " + Where + ")", Key, Transaction);
             }
-            NpgsqlCommand Command = new NpgsqlCommand("DELETE FROM " + Quote(Table.Name) + " WHERE " + Where, this.Connection, Transaction);
+            NpgsqlCommand Command = this.NewCommand("DELETE FROM " + Quote(Table.Name) + " WHERE " + Where, Transaction);
             Command.Parameters.AddWithValue("@Key", Key);
             Command.ExecuteNonQuery();
         }
@@ -389,9 +396,8 @@ namespace DiversityWorkbench.Spreadsheet
         public List<string> ColumnValues(Column Column)
         {
             string Name = Quote(Column.Name);
-            NpgsqlCommand Command = new NpgsqlCommand("SELECT CAST(" + Name + " AS text) FROM " + Quote(Column.Table.Name) + " WHERE " + Name
-                + " IS NOT NULL GROUP BY " + Name + " ORDER BY " + Name, this.Connection);
-            Command.CommandTimeout = this.Timeout;
+            NpgsqlCommand Command = this.NewCommand("SELECT CAST(" + Name + " AS text) FROM " + Quote(Column.Table.Name) + " WHERE " + Name
+                + " IS NOT NULL GROUP BY " + Name + " ORDER BY " + Name, null);
             List<string> Values = new List<string>();
             using (NpgsqlDataReader Reader = Command.ExecuteReader())
             {
@@ -508,8 +514,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void Update(Table Table, DataRow Row, List<Column> Columns, NpgsqlTransaction Transaction)
         {
-            NpgsqlCommand Command = new NpgsqlCommand("", this.Connection, Transaction);
-            Command.CommandTimeout = this.Timeout;
+            NpgsqlCommand Command = this.NewCommand("", Transaction);
             List<string> Set = new List<string>();
             foreach (Column C in Columns)
             {
@@ -529,8 +534,7 @@ namespace DiversityWorkbench.Spreadsheet
         private int Insert(Table Table, DataRow Row, List<Column> Columns, NpgsqlTransaction Transaction, List<KeyValuePair<DataRow, string>> NewKeys)
         {
             int Inserted = 1;
-            NpgsqlCommand Command = new NpgsqlCommand("", this.Connection, Transaction);
-            Command.CommandTimeout = this.Timeout;
+            NpgsqlCommand Command = this.NewCommand("", Transaction);
             List<string> Names = new List<string>();
             List<object> Values = new List<object>();
             if (Table.ParentTable != null)
