@@ -13,11 +13,11 @@ namespace Example
     /// </summary>
     static class SpreadsheetExample
     {
-        public static ServerConnection Connection(string Database)
+        public static ServerConnection Connection()
         {
             System.Collections.Specialized.NameValueCollection Settings = ConfigurationManager.AppSettings;
             return new ServerConnection(Settings["SpreadsheetHost"], int.Parse(Settings["SpreadsheetPort"]),
-                Database ?? Settings["SpreadsheetDatabase"], Settings["SpreadsheetLogin"], Settings["SpreadsheetPassword"]);
+                Settings["SpreadsheetDatabase"], Settings["SpreadsheetLogin"], Settings["SpreadsheetPassword"]);
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace Example
 
         public static int Run(string[] Args)
         {
-            ServerConnection Connection = SpreadsheetExample.Connection(null);
+            ServerConnection Connection = SpreadsheetExample.Connection();
             if (Args.Length > 1)
             {
                 Connection.Password = Args[1];
