@@ -124,16 +124,11 @@ namespace DiversityWorkbench.Tests
             Sheet Sheet = this.BuildSheet();
             object Shown = null;
             Sheet.ShowInMainForm = Key => Shown = Key;
-            string Root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(Root, "example", "images")))
-            {
-                Root = Path.GetDirectoryName(Root.TrimEnd(Path.DirectorySeparatorChar));
-            }
             string Mail = Path.GetTempFileName();
             File.Delete(Mail);
             Environment.SetEnvironmentVariable("MAILTO_FILE", Mail);
             FormSpreadsheet Form = this.Open(Sheet, 0, "country");
-            Sheet.Data.Rows[1]["T0_image"] = Path.Combine(Root, "example", "images", "orchid.png");
+            Sheet.Data.Rows[1]["T0_image"] = Path.Combine(this._Database.Root, "example", "images", "orchid.png");
             Get<DataGridView>(Form, "dataGridView").CurrentCell = Get<DataGridView>(Form, "dataGridView").Rows[1].Cells[0];
             Application.DoEvents();
             Assert.Equal(new Size(48, 48), Get<PictureBox>(Form, "pictureBoxImage").Image.Size);

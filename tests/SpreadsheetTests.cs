@@ -22,15 +22,19 @@ namespace DiversityWorkbench.Tests
     {
         public ServerConnection Connection;
 
+        /// <summary>
+        /// The folder of the checkout, the one that holds example/.
+        /// </summary>
+        public string Root = AppDomain.CurrentDomain.BaseDirectory;
+
         public SpreadsheetDatabase()
         {
-            string Root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(Root, "example", "schema.sql")))
+            while (!File.Exists(Path.Combine(this.Root, "example", "schema.sql")))
             {
-                Root = Path.GetDirectoryName(Root.TrimEnd(Path.DirectorySeparatorChar));
+                this.Root = Path.GetDirectoryName(this.Root.TrimEnd(Path.DirectorySeparatorChar));
             }
             XmlDocument Config = new XmlDocument();
-            Config.Load(Path.Combine(Root, "example", "App.config"));
+            Config.Load(Path.Combine(this.Root, "example", "App.config"));
             Func<string, string> Setting = Key => Config.SelectSingleNode("//appSettings/add[@key='" + Key + "']/@value").Value;
             this.Connection = new ServerConnection(Setting("SpreadsheetHost"), int.Parse(Setting("SpreadsheetPort")), "postgres",
                 Setting("SpreadsheetLogin"), Setting("SpreadsheetPassword"));
@@ -38,9 +42,9 @@ namespace DiversityWorkbench.Tests
             this.Execute("DROP DATABASE IF EXISTS " + Database + " WITH (FORCE)");
             this.Execute("CREATE DATABASE " + Database);
             this.Connection.DatabaseName = Database;
-            this.Execute(File.ReadAllText(Path.Combine(Root, "example", "schema.sql")));
+            this.Execute(File.ReadAllText(Path.Combine(this.Root, "example", "schema.sql")));
             // The windows keep no settings between tests: the application data folder would lie under a file.
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "example", "schema.sql", "config"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(this.Root, "example", "schema.sql", "config"));
         }
 
         /// <summary>
