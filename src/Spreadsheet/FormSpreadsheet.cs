@@ -1066,7 +1066,6 @@ namespace DiversityWorkbench.Spreadsheet
             if (this.CurrentLinkColumn() != null)
             {
                 this.TakeLinkRecord();
-                return;
             }
         }
 
