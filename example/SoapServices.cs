@@ -62,7 +62,9 @@ namespace Example
             Found = Found ?? new IndExs[0];
             Console.WriteLine(Call + ": " + Found.Length + " found");
             foreach (IndExs E in Found)
+            {
                 Console.WriteLine("  " + E.id + " | " + E.title + " | " + E.abbreviation + " | " + E.editors);
+            }
         }
 
         private static IndExs[] Single(IndExs Found)
@@ -96,7 +98,9 @@ namespace Example
             Service.getGUIDAsync(Name);
             Console.WriteLine("getGUIDAsync \"" + Name + "\": " + GuidDone.Task.Result);
             if (Args.Length > 1)
+            {
                 GUID = Args[1];
+            }
 
             Print("getPESIRecords \"" + Name + "\" like=false", Service.getPESIRecords(Name, false));
             TaskCompletionSource<PESIRecord[]> RecordsDone = new TaskCompletionSource<PESIRecord[]>();
@@ -123,10 +127,12 @@ namespace Example
             Found = Found ?? new PESIRecord[0];
             Console.WriteLine(Call + ": " + Found.Length + " found");
             foreach (PESIRecord R in Found)
+            {
                 Console.WriteLine("  " + R.GUID + " | " + R.scientificname + " " + R.authority + " | " + R.rank + " | " + R.status
                     + " | valid: " + R.valid_guid + " " + R.valid_name + " " + R.valid_authority
                     + " | " + string.Join(" > ", R.kingdom, R.phylum, R.@class, R.order, R.family, R.genus)
                     + " | " + R.url + " | " + R.citation);
+            }
         }
 
         private static PESIRecord[] Single(PESIRecord Found)
@@ -136,20 +142,28 @@ namespace Example
 
         #endregion
 
+        #region Helpers
+
         /// <summary>
         /// Hands the result of a Completed event, or its error, to the waiting call.
         /// </summary>
         private static void Complete<T>(TaskCompletionSource<T> Done, AsyncCompletedEventArgs E, Func<T> Result)
         {
             if (E.Error != null)
+            {
                 Done.SetException(E.Error);
+            }
             else
+            {
                 Done.SetResult(Result());
+            }
         }
 
         private static string Join(int[] IDs)
         {
             return IDs == null ? "" : string.Join(", ", IDs.Select(i => i.ToString()));
         }
+
+        #endregion
     }
 }

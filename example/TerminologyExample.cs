@@ -16,10 +16,12 @@ namespace Example
     /// </summary>
     static class TerminologyExample
     {
-        public static int Run(string[] args)
+        #region Command
+
+        public static int Run(string[] Args)
         {
             Webservice Service = null;
-            switch (args.Length > 1 ? args[1] : "")
+            switch (Args.Length > 1 ? Args[1] : "")
             {
                 case "geonames": Service = new WebserviceGfbioGeonames(); break;
                 case "isocountries": Service = new WebserviceGfbioIsoCountries(); break;
@@ -27,15 +29,17 @@ namespace Example
                 case "worldseas": Service = new WebserviceGfbioWorldSeas(); break;
                 case "json": Service = new WebserviceGfbioTerminology(); break;
             }
-            if (Service == null || args.Length < 3)
+            if (Service == null || Args.Length < 3)
             {
                 Console.WriteLine("Usage: terminology geonames|isocountries|pnu|worldseas|json TEXT|URI");
                 return 1;
             }
-            string Text = string.Join(" ", args, 2, args.Length - 2);
+            string Text = string.Join(" ", Args, 2, Args.Length - 2);
             string URI;
             if (Text.StartsWith("http"))
+            {
                 URI = Service is WebserviceGfbio ? ((WebserviceGfbio)Service).UriXmlRecord() + Text : Text;
+            }
             else
             {
                 List<QueryCondition> Conditions = Service.QueryConditions();
@@ -48,12 +52,16 @@ namespace Example
                 {
                     List<string> Cells = new List<string>();
                     foreach (DataColumn C in Table.Columns)
+                    {
                         Cells.Add(C.ColumnName + "=" + R[C]);
+                    }
                     Console.WriteLine(string.Join(" | ", Cells));
                 }
                 Console.WriteLine(Table.Rows.Count + " rows");
                 if (Table.Rows.Count == 0)
+                {
                     return 0;
+                }
                 URI = Table.Rows[0]["_URI"].ToString();
             }
             Console.WriteLine("Record " + URI);
@@ -64,7 +72,9 @@ namespace Example
             Console.WriteLine("HTML link: " + Webservice.UriCurrentHtmlRecord);
             Console.WriteLine("Values:");
             foreach (KeyValuePair<string, string> KV in Values)
+            {
                 Console.WriteLine("  " + KV.Key + ": " + KV.Value);
+            }
             return 0;
         }
 
@@ -76,6 +86,8 @@ namespace Example
                 PrintNodes(N.Nodes, Indent + "  ");
             }
         }
+
+        #endregion
     }
 
     /// <summary>
