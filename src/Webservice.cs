@@ -44,7 +44,9 @@ namespace DiversityWorkbench
         public virtual string SourceURI(WebBrowser WebBrowser)
         {
             if (WebBrowser != null && WebBrowser.Url != null)
+            {
                 return WebBrowser.Url.ToString();
+            }
             return Webservice.UriCurrentHtmlRecord;
         }
 
@@ -67,7 +69,9 @@ namespace DiversityWorkbench
             foreach (QueryCondition QC in QueryConditions)
             {
                 if (QC.Value != null && QC.Value.Length > 0)
+                {
                     return QC.Value;
+                }
             }
             return "";
         }

@@ -15,7 +15,9 @@ namespace DiversityWorkbench.Tests
                 foreach (PropertyInfo Property in ResourceClass.GetProperties(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
                 {
                     if (Property.Name == "ResourceManager" || Property.Name == "Culture")
+                    {
                         continue;
+                    }
                     object Value = Property.GetValue(null);
                     Assert.True(Value != null && Property.PropertyType.IsInstanceOfType(Value), Property.Name);
                     Count++;

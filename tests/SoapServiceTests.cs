@@ -25,7 +25,9 @@ namespace DiversityWorkbench.Tests
             // Mono's settings provider does not read the test assembly's .config under the test host: hand its URLs on.
             var Section = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/DiversityWorkbench.Properties.Settings");
             foreach (SettingElement Setting in Section.Settings)
+            {
                 Properties.Settings.Default[Setting.Name] = Setting.Value.ValueXml.InnerText;
+            }
         }
 
         [Fact]

@@ -40,7 +40,9 @@ namespace DiversityWorkbench.Spreadsheet
                 || !int.TryParse(TK25.Substring(0, 2), NumberStyles.None, CultureInfo.InvariantCulture, out Row)
                 || !int.TryParse(TK25.Substring(2, 2), NumberStyles.None, CultureInfo.InvariantCulture, out Column)
                 || Row < 1 || Column < 1)
+            {
                 return false;
+            }
             double West = 5.0 + 40.0 / 60.0 + Column / 6.0;
             double North = 56.0 - Row / 10.0;
             double Width = 1.0 / 6.0;
@@ -48,13 +50,19 @@ namespace DiversityWorkbench.Spreadsheet
             foreach (char Digit in (Quadrant ?? "").Trim())
             {
                 if (Digit < '1' || Digit > '4')
+                {
                     return false;
+                }
                 Width /= 2;
                 Height /= 2;
                 if (Digit == '2' || Digit == '4')
+                {
                     West += Width;
+                }
                 if (Digit == '3' || Digit == '4')
+                {
                     North -= Height;
+                }
             }
             Longitude = West + Width / 2;
             Latitude = North - Height / 2;
@@ -76,9 +84,13 @@ namespace DiversityWorkbench.Spreadsheet
             if (Mode != MapMode.TK25
                 && MapPoints.TryNumber(Longitude, out X)
                 && MapPoints.TryNumber(Latitude, out Y))
+            {
                 return true;
+            }
             if (Mode == MapMode.WGS84)
+            {
                 return false;
+            }
             return MapPoints.TK25Centre(MapPoints.Text(TK25), MapPoints.Text(Quadrant), out X, out Y);
         }
 
@@ -107,7 +119,9 @@ namespace DiversityWorkbench.Spreadsheet
             {
                 string Key = MapPoints.Text(Value);
                 if (!Colours.ContainsKey(Key))
+                {
                     Colours.Add(Key, MapPoints.ColourOfHue(Colours.Count * 137.5 % 360));
+                }
             }
             return Colours;
         }

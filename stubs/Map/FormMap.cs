@@ -128,10 +128,14 @@ namespace Map
                 float X = (float)(Area.Left + (Point.Longitude - MinX) / (MaxX - MinX) * Area.Width);
                 float Y = (float)(Area.Bottom - (Point.Latitude - MinY) / (MaxY - MinY) * Area.Height);
                 using (SolidBrush Brush = new SolidBrush(Point.Colour))
+                {
                     G.FillEllipse(Brush, X - 5, Y - 5, 10, 10);
+                }
                 G.DrawEllipse(Pens.Black, X - 5, Y - 5, 10, 10);
                 if (!string.IsNullOrEmpty(Point.Label))
+                {
                     G.DrawString(Point.Label, this.Font, Brushes.Black, X + 7, Y - 7);
+                }
             }
         }
 
@@ -143,7 +147,9 @@ namespace Map
             foreach (KeyValuePair<Color, string> Entry in this._Legend)
             {
                 using (SolidBrush Brush = new SolidBrush(Entry.Key))
+                {
                     G.FillEllipse(Brush, 10, Y, 12, 12);
+                }
                 G.DrawEllipse(Pens.Black, 10, Y, 12, 12);
                 G.DrawString(Entry.Value, this.Font, Brushes.Black, 28, Y - 1);
                 Y += 20;
