@@ -142,7 +142,7 @@ namespace Example
 
         #endregion
 
-        #region Helpers
+        #region Results
 
         /// <summary>
         /// Hands the result of a Completed event, or its error, to the waiting call.
