@@ -3,19 +3,17 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 
-# SOAP stand-in for IndExs and PESI (stubs/soap_server.py), port SOAP_STUB_PORT or 8072.
-SOAP_STUB_PORT=${SOAP_STUB_PORT:-8072}
-if ! (exec 3<>/dev/tcp/127.0.0.1/$SOAP_STUB_PORT) 2>/dev/null; then
-    SOAP_STUB_PORT=$SOAP_STUB_PORT setsid nohup python3 stubs/soap_server.py > /tmp/soap_server.log 2>&1 < /dev/null &
-    for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$SOAP_STUB_PORT) 2>/dev/null && break; sleep 0.1; done
-fi
-
-# Terminology stand-in (stubs/terminology_server.py), port TERMINOLOGY_PORT (8071)
-TERMINOLOGY_PORT=${TERMINOLOGY_PORT:-8071}
-if ! (exec 3<>/dev/tcp/127.0.0.1/$TERMINOLOGY_PORT) 2>/dev/null; then
-    TERMINOLOGY_PORT=$TERMINOLOGY_PORT setsid nohup python3 stubs/terminology_server.py > /tmp/terminology_server.log 2>&1 < /dev/null &
-    for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$TERMINOLOGY_PORT) 2>/dev/null && break; sleep 0.1; done
-fi
+# Starts the stand-in server stubs/SCRIPT.py on PORT (handed on in the variable VARIABLE) unless PORT answers.
+serve() {
+    if ! (exec 3<>/dev/tcp/127.0.0.1/$3) 2>/dev/null; then
+        env "$2=$3" setsid nohup python3 "stubs/$1.py" > "/tmp/$1.log" 2>&1 < /dev/null &
+        for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$3) 2>/dev/null && break; sleep 0.1; done
+    fi
+}
+# SOAP stand-in for IndExs and PESI, port SOAP_STUB_PORT or 8072.
+serve soap_server SOAP_STUB_PORT "${SOAP_STUB_PORT:-8072}"
+# Terminology stand-in, port TERMINOLOGY_PORT or 8071.
+serve terminology_server TERMINOLOGY_PORT "${TERMINOLOGY_PORT:-8071}"
 
 # PostgreSQL (Debian cluster 15/main) with the spreadsheet example's role and database (example/schema.sql).
 if ! pg_lsclusters -h | grep -q '^15 \+main .*online'; then
