@@ -721,6 +721,14 @@ namespace DiversityWorkbench.Spreadsheet
         }
 
         /// <summary>
+        /// The row's value of the column, null if there is no row or the column is not in the page.
+        /// </summary>
+        private static object CellValue(DataRow Row, Column Column)
+        {
+            return Row != null && Column != null && Row.Table.Columns.Contains(Column.Alias) ? Row[Column.Alias] : null;
+        }
+
+        /// <summary>
         /// The column of the current cell if it is a link column, else null.
         /// </summary>
         private Column CurrentLinkColumn()
@@ -865,8 +873,7 @@ namespace DiversityWorkbench.Spreadsheet
             this.buttonFixSource.Enabled = Column != null;
             this.buttonFixSource.Image = Column != null && Column.FixedSource != null ? DiversityWorkbench.Properties.Resources.Pin_3 : DiversityWorkbench.Properties.Resources.Pin_3Empty;
             DataRow Row = this.RowOfCurrentCell();
-            Column ImageColumn = this._Sheet.ImageColumn;
-            string Image = Row == null || ImageColumn == null || !Row.Table.Columns.Contains(ImageColumn.Alias) ? null : Row[ImageColumn.Alias] as string;
+            string Image = CellValue(Row, this._Sheet.ImageColumn) as string;
             if (string.IsNullOrEmpty(Image))
             {
                 this.pictureBoxImage.Image = null;
@@ -936,11 +943,10 @@ namespace DiversityWorkbench.Spreadsheet
             {
                 return;
             }
-            Func<Column, DataRow, object> Value = (C, R) => C != null && R.Table.Columns.Contains(C.Alias) ? R[C.Alias] : null;
             List<object> Symbols = new List<object>();
             foreach (DataRow R in S.Data.Rows)
             {
-                Symbols.Add(Value(S.MapSymbolColumn, R));
+                Symbols.Add(CellValue(R, S.MapSymbolColumn));
             }
             Dictionary<string, Color> Colours = MapPoints.Colours(Symbols);
             if (this._FormMap != null && !this._FormMap.IsDisposed)
@@ -953,7 +959,7 @@ namespace DiversityWorkbench.Spreadsheet
             {
                 DataRow R = S.Data.Rows[i];
                 double X, Y;
-                if (MapPoints.Place(S.MapMode, Value(S.LongitudeColumn, R), Value(S.LatitudeColumn, R), Value(S.TK25Column, R), Value(S.QuadrantColumn, R), out X, out Y))
+                if (MapPoints.Place(S.MapMode, CellValue(R, S.LongitudeColumn), CellValue(R, S.LatitudeColumn), CellValue(R, S.TK25Column), CellValue(R, S.QuadrantColumn), out X, out Y))
                 {
                     this._FormMap.AddPoint(X, Y, Colours[Convert.ToString(Symbols[i], System.Globalization.CultureInfo.InvariantCulture)], (S.Offset + i + 1).ToString());
                 }
