@@ -115,14 +115,6 @@ namespace DiversityWorkbench.Spreadsheet
             return Columns;
         }
 
-        /// <summary>
-        /// The shown column with the alias, null if there is none.
-        /// </summary>
-        public Column GetColumn(string Alias)
-        {
-            return this.ShownColumns().Find(C => C.Alias == Alias);
-        }
-
         #endregion
 
         #region Connection
