@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DiversityWorkbench.Spreadsheet;
 using Xunit;
+using static DiversityWorkbench.Tests.SpreadsheetWindow;
 
 namespace DiversityWorkbench.Tests
 {
@@ -27,8 +28,8 @@ namespace DiversityWorkbench.Tests
 
         private Sheet BuildSheet()
         {
-            Sheet Sheet = new Sheet("Observations", this._Database.Connection);
-            Table Observation = Sheet.AddTable(new Table("observation", "Observation", Color.LightYellow, "id"));
+            Sheet Sheet = this._Database.BuildSheet("Observations", null, null);
+            Table Observation = Sheet.MainTable;
             Column Country = Observation.AddColumn("country", "Country", null);
             Country.Webservices.Add(new WebserviceGfbioIsoCountries());
             Country.Webservices.Add(new WebserviceGfbioGeonames());
@@ -47,25 +48,11 @@ namespace DiversityWorkbench.Tests
         /// </summary>
         private FormSpreadsheet Open(Sheet Sheet, int Row, string Column)
         {
-            FormSpreadsheet Form = new FormSpreadsheet(Sheet);
-            Form.Show();
-            Application.DoEvents();
-            Get<Button>(Form, "buttonStart").PerformClick();
+            FormSpreadsheet Form = SpreadsheetWindow.Open(Sheet, "buttonStart");
             DataGridView Grid = Get<DataGridView>(Form, "dataGridView");
             Grid.CurrentCell = Grid.Rows[Row].Cells["T0_" + Column];
             Application.DoEvents();
             return Form;
-        }
-
-        private static T Get<T>(Form Form, string Name)
-        {
-            return (T)typeof(FormSpreadsheet).GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
-        }
-
-        private static void Raise(Form Form, string Handler)
-        {
-            typeof(FormSpreadsheet).GetMethod(Handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { Form, EventArgs.Empty });
-            Application.DoEvents();
         }
 
         private static int Count(Form Map, string Field)
@@ -137,16 +124,11 @@ namespace DiversityWorkbench.Tests
             Sheet Sheet = this.BuildSheet();
             object Shown = null;
             Sheet.ShowInMainForm = Key => Shown = Key;
-            string Root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(Root, "example", "images")))
-            {
-                Root = Path.GetDirectoryName(Root.TrimEnd(Path.DirectorySeparatorChar));
-            }
             string Mail = Path.GetTempFileName();
             File.Delete(Mail);
             Environment.SetEnvironmentVariable("MAILTO_FILE", Mail);
             FormSpreadsheet Form = this.Open(Sheet, 0, "country");
-            Sheet.Data.Rows[1]["T0_image"] = Path.Combine(Root, "example", "images", "orchid.png");
+            Sheet.Data.Rows[1]["T0_image"] = Path.Combine(this._Database.Root, "example", "images", "orchid.png");
             Get<DataGridView>(Form, "dataGridView").CurrentCell = Get<DataGridView>(Form, "dataGridView").Rows[1].Cells[0];
             Application.DoEvents();
             Assert.Equal(new Size(48, 48), Get<PictureBox>(Form, "pictureBoxImage").Image.Size);
