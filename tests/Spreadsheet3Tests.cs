@@ -51,6 +51,7 @@ namespace DiversityWorkbench.Tests
             Sheet Sheet = this.BuildSheet();
             FormSpreadsheet Form = Open(Sheet);
             string File = Path.Combine(this._Folder, "a.xml");
+            Get<SaveFileDialog>(Form, "saveFileDialog").InitialDirectory = this._Folder;
             Sheet.MainTable.GetColumn("taxon").Filter = "Quercus*";
             Get<NumericUpDown>(Form, "numericUpDownMaxResults").Value = 7;
             Answer(File, () => Click(Form, "buttonSettingsSave"));
@@ -140,6 +141,7 @@ namespace DiversityWorkbench.Tests
             Sheet.MainTable.GetColumn("taxon").Filter = "Exported";
             FormSpreadsheet Form = Open(Sheet, "buttonConnect", "buttonStart");
             string File = Path.Combine(this._Folder, "export.txt");
+            Get<SaveFileDialog>(Form, "saveFileDialog").InitialDirectory = this._Folder;
             Answer(File, () => Click(Form, "buttonExport"));
             this._Database.Execute("DELETE FROM observation WHERE taxon = 'Exported'");
             Assert.Equal(new string[] { "Taxon\tDate\tLocality\tRemark", "Exported\t2024-01-02\ta b\t", "Exported\t\tc\t" }, System.IO.File.ReadAllLines(File));
