@@ -67,11 +67,6 @@ namespace Example
             }
         }
 
-        private static IndExs[] Single(IndExs Found)
-        {
-            return Found == null ? new IndExs[0] : new[] { Found };
-        }
-
         #endregion
 
         #region PESI
@@ -135,11 +130,6 @@ namespace Example
             }
         }
 
-        private static PESIRecord[] Single(PESIRecord Found)
-        {
-            return Found == null ? new PESIRecord[0] : new[] { Found };
-        }
-
         #endregion
 
         #region Results
@@ -157,6 +147,14 @@ namespace Example
             {
                 Done.SetResult(Result());
             }
+        }
+
+        /// <summary>
+        /// The record found as a list of one, or none.
+        /// </summary>
+        private static T[] Single<T>(T Found) where T : class
+        {
+            return Found == null ? new T[0] : new[] { Found };
         }
 
         private static string Join(int[] IDs)

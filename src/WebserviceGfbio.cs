@@ -447,7 +447,9 @@ namespace DiversityWorkbench
                     // This branch only runs on a table without rows; the new row and the copy of
                     // Values in _UnitValues are what the host reads for the record.
                     if (Values.ContainsKey("label"))
+                    {
                         DR["label"] = Values["label"];
+                    }
                     if (Values.ContainsKey("description"))
                     {
                         DR["description"] = Values["description"];
