@@ -20,7 +20,8 @@ namespace Example
         /// </summary>
         public static int Indexs(string[] Args)
         {
-            if (Args.Length < 3)
+            int Id;
+            if (Args.Length < 3 || !int.TryParse(Args[2], out Id))
             {
                 Console.WriteLine("Usage: indexs TITLE EDITORS ID");
                 return 1;
@@ -42,7 +43,7 @@ namespace Example
             Service.SearchExsiccataeEditorsAsync(Editors);
             Print("SearchExsiccataeEditorsAsync \"" + Args[1] + "\"", EditorsDone.Task.Result);
 
-            SearchByExsiccataID ID = new SearchByExsiccataID { id = int.Parse(Args[2]) };
+            SearchByExsiccataID ID = new SearchByExsiccataID { id = Id };
             Print("SearchByExsiccataID " + Args[2], Single(Service.SearchByExsiccataID(ID).@return));
             TaskCompletionSource<IndExs[]> IDDone = new TaskCompletionSource<IndExs[]>();
             Service.SearchByExsiccataIDCompleted += (s, e) => Complete(IDDone, e, () => Single(e.Result.@return));

@@ -333,11 +333,13 @@ namespace DiversityWorkbench
                             {
                                 // A tagged value is stored under its element name plus the tag, so
                                 // label "Berlin@de" gives column "label de" with value "Berlin";
-                                // each tag gets its own column.
+                                // each tag gets its own column, a repeated name and tag is numbered
+                                // from 2, as "label de_2".
                                 string Value = N.Name + " " + N.InnerText.Substring(N.InnerText.IndexOf("@") + 1);
                                 string Key = N.InnerText.Substring(0, N.InnerText.IndexOf("@"));
-                                // Dictionary.Add throws on a key already present, so a repeated
-                                // name and tag ends the method in the outer catch, which logs it.
+                                string Tag = Value;
+                                for (int i = 2; Values.ContainsKey(Value); i++)
+                                    Value = Tag + "_" + i.ToString();
                                 Values.Add(Value, Key);
                                 Columns.Add(Value);
                                 if (!dtQuery.Columns.Contains(Value))
@@ -350,8 +352,7 @@ namespace DiversityWorkbench
                             {
                                 string Value = "";
                                 // Repeated untagged names are numbered from 2, as "synonym",
-                                // "synonym_2", "synonym_3"; the numbered columns are added without
-                                // a Contains check.
+                                // "synonym_2", "synonym_3".
                                 if (Values.ContainsKey(N.Name))
                                 {
                                     int i = 2;
@@ -363,11 +364,19 @@ namespace DiversityWorkbench
                                     }
                                     Values.Add(Value, N.InnerText);
                                     Columns.Add(Value);
-                                    DataColumn dc2 = new DataColumn(Value, System.Type.GetType("System.String"));
-                                    dtQuery.Columns.Add(dc2);
+                                    if (!dtQuery.Columns.Contains(Value))
+                                    {
+                                        DataColumn dc2 = new DataColumn(Value, System.Type.GetType("System.String"));
+                                        dtQuery.Columns.Add(dc2);
+                                    }
                                 }
                                 else
+                                {
+                                    // A column that an earlier record added gets this record's value too.
                                     Values.Add(N.Name, N.InnerText);
+                                    if (dtQuery.Columns.Contains(N.Name))
+                                        Columns.Add(N.Name);
+                                }
                                 if (!dtQuery.Columns.Contains(N.Name))
                                 {
                                     // Children of a "request" element still go into Values but get

@@ -682,6 +682,8 @@ namespace DiversityWorkbench
                     dtQuery.Columns.Add(ExternalID);
                     DataColumn Terminology = new DataColumn("sourceTerminology", System.Type.GetType("System.String"));
                     dtQuery.Columns.Add(Terminology);
+                    DataColumn Citation = new DataColumn("Citation", System.Type.GetType("System.String"));
+                    dtQuery.Columns.Add(Citation);
                 }
 
 

@@ -90,10 +90,10 @@ namespace DiversityWorkbench.Tests
             Sheet Sheet = this.BuildSheet();
             Column Country = Sheet.MainTable.GetColumn("country");
             DataTable Unfixed = Sheet.LookUp(Country, "r");
-            Assert.Equal(new[] { "Germany", "France", "Brazil", "Berlin", "Paris", "Rio de Janeiro", "Nairobi" }, Unfixed.Rows.Cast<DataRow>().Select(R => R["_DisplayText"]));
+            Assert.Equal(new[] { "Germany", "France", "Brazil", "Berlin", "Paris", "Rio de Janeiro", "Nairobi", "Lake Constance" }, Unfixed.Rows.Cast<DataRow>().Select(R => R["_DisplayText"]));
             Country.FixedSource = Country.Webservices[1];
             DataTable Fixed = Sheet.LookUp(Country, "r");
-            Assert.Equal(new[] { "Berlin", "Paris", "Rio de Janeiro", "Nairobi" }, Fixed.Rows.Cast<DataRow>().Select(R => R["_DisplayText"]));
+            Assert.Equal(new[] { "Berlin", "Paris", "Rio de Janeiro", "Nairobi", "Lake Constance" }, Fixed.Rows.Cast<DataRow>().Select(R => R["_DisplayText"]));
             Assert.All(Fixed.Rows.Cast<DataRow>(), R => Assert.Equal("Gfbio_Geonames", R["_Service"]));
         }
 

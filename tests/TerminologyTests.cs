@@ -105,6 +105,13 @@ namespace DiversityWorkbench.Tests
             Assert.Equal("Berlin", Values["label de"]);
             Assert.Equal(BerlinUri, Values["uri"]);
             Assert.Equal("DE", Values["countryCode"]);
+
+            WebserviceGfbioGeonames Service = new WebserviceGfbioGeonames();
+            DataTable Table = Search(Service, "Lake");
+            Service.getItemResults((string)Table.Rows[0]["_URI"], ref Table);
+            Service.getItemResults((string)Table.Rows[1]["_URI"], ref Table);
+            Assert.Equal(new object[] { "Bodensee", "Schwäbisches Meer", "AT", "CH" }, new[] { Table.Rows[0]["label de"], Table.Rows[0]["label de_2"], Table.Rows[0]["countryCode_2"], Table.Rows[0]["countryCode_3"] });
+            Assert.Equal(new object[] { "Tanganjikasee", "TZ", "CD", "ZM" }, new[] { Table.Rows[1]["label de"], Table.Rows[1]["countryCode"], Table.Rows[1]["countryCode_2"], Table.Rows[1]["countryCode_4"] });
         }
 
         [Fact]
@@ -139,8 +146,9 @@ namespace DiversityWorkbench.Tests
         {
             DataTable Table = Search(new WebserviceGfbioTerminology(), "coli");
 
-            Assert.Equal(1, Table.Rows.Count);
-            DataRow R = Table.Rows[0];
+            Assert.Equal(2, Table.Rows.Count);
+            Assert.Equal("Int. J. Syst. Bacteriol. 23: 122-134 (1973)", Table.Rows[0]["Citation"]);
+            DataRow R = Table.Rows[1];
             Assert.Equal(new object[] { ColiUri, "Escherichia coli", "species", "Bacteria", "E. coli", "562", "NCBITAXON" },
                 new[] { R["_URI"], R["_DisplayText"], R["rank"], R["Kingdom"], R["commonNames"], R["externalID"], R["sourceTerminology"] });
         }
