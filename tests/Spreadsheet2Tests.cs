@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DiversityWorkbench.Spreadsheet;
 using Xunit;
@@ -112,7 +113,9 @@ namespace DiversityWorkbench.Tests
             Raise(Form, "useThisRowAsTemplateForNewRowsToolStripMenuItem_Click", EventArgs.Empty);
             Assert.Equal("C. Fischer", Adding.Rows[0].Cells["T1_identified_by"].Value);
             ContextMenuStrip Menu = Get<ContextMenuStrip>(Form, "contextMenuStripAdding");
-            Menu.Show(Adding, Adding.GetCellDisplayRectangle(1, 0, false).Location + new Size(5, 5));
+            Point Cell = Adding.GetCellDisplayRectangle(1, 0, false).Location + new Size(5, 5);
+            typeof(DataGridView).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Adding, new object[] { new MouseEventArgs(MouseButtons.Right, 1, Cell.X, Cell.Y, 0) });
+            Menu.Show(Adding, Cell - new Size(0, Menu.Height));
             Get<ToolStripMenuItem>(Form, "removeToolStripMenuItem1").PerformClick();
             Menu.Close();
             Assert.Null(Adding.Rows[0].Cells["T0_individuals"].Value);
@@ -120,6 +123,7 @@ namespace DiversityWorkbench.Tests
             Adding.Rows[0].Cells["T0_taxon"].Value = "Carabus nemoralis";
             Assert.Equal("Carabus auratus", Adding.Rows[0].Cells["T0_taxon"].Value);
             Assert.Equal("Carabus nemoralis", Grid.Rows[1].Cells["T0_taxon"].Value);
+            Assert.Equal("1 - 2 of 2", Get<Label>(Form, "labelResultRange").Text + " " + Get<Label>(Form, "labelResultMax").Text);
             Assert.Equal("Dresden, Frauenkirche|4948||C. Fischer", this._Database.Execute("SELECT o.locality || '|' || o.tk25 || '|' || coalesce(o.individuals::text, '') || '|' || i.identified_by"
                 + " FROM observation o JOIN identification i ON i.observation_id = o.id WHERE o.taxon = 'Carabus nemoralis'"));
             Click(Form, "buttonAddingClear");

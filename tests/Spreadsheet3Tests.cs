@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using DiversityWorkbench.Spreadsheet;
+using Npgsql;
 using Xunit;
 using static DiversityWorkbench.Tests.SpreadsheetWindow;
 
@@ -162,17 +163,24 @@ namespace DiversityWorkbench.Tests
         [Fact]
         public void TimeoutIsAskedAndEveryQueryUsesIt()
         {
-            this._Database.Execute("CREATE OR REPLACE VIEW slow AS SELECT 1 AS id, CAST(pg_sleep(3) AS text) AS nap");
-            Sheet Sheet = new Sheet("Spreadsheet3", this._Database.Connection);
-            Sheet.AddTable(new Table("slow", "Slow", Color.White, "id")).AddColumn("nap", "Nap", null);
-            FormSpreadsheet Form = Open(Sheet);
+            Sheet Sheet = this.BuildSheet();
+            Sheet.MaxResults = 5;
+            FormSpreadsheet Form = Open(Sheet, "buttonStart");
             Assert.Equal(new List<string> { "Timeout", "Timeout" }, Answer("ten", () => Click(Form, "buttonTimeout")));
             Assert.Equal(30, Sheet.Timeout);
             Answer("1", () => Click(Form, "buttonTimeout"));
             Assert.Equal(1, Sheet.Timeout);
-            DateTime Start = DateTime.Now;
-            Assert.Equal(new List<string> { "Query failed" }, Answer("", () => Click(Form, "buttonStart")));
-            Assert.InRange((DateTime.Now - Start).TotalSeconds, 1, 2.9);
+            using (NpgsqlConnection Lock = new NpgsqlConnection(this._Database.Connection.ConnectionString))
+            {
+                Lock.Open();
+                new NpgsqlCommand("LOCK TABLE observation IN ACCESS EXCLUSIVE MODE", Lock, Lock.BeginTransaction()).ExecuteNonQuery();
+                DateTime Start = DateTime.Now;
+                Assert.Equal(new List<string> { "Query failed" }, Answer("", () => Click(Form, "buttonNext")));
+                Assert.InRange((DateTime.Now - Start).TotalSeconds, 1, 2.9);
+            }
+            Assert.Equal(0, Sheet.Offset);
+            Click(Form, "buttonNext");
+            Assert.Equal("6 - 10", Get<Label>(Form, "labelResultRange").Text);
             Form.Close();
         }
 

@@ -66,9 +66,12 @@ namespace DiversityWorkbench.Tests
             Sheet Sheet = this.BuildSheet();
             FormSpreadsheet Form = this.Open(Sheet, 2, "country");
             ComboBox ReplaceWith = Get<ComboBox>(Form, "comboBoxReplaceWith");
+            ReplaceWith.Text = "Pa";
+            Raise(Form, "comboBoxReplaceWith_DropDown");
+            Assert.Equal(new[] { "Japan", "Paris", "Passau" }, ReplaceWith.Items.Cast<object>().Select(I => I.ToString()));
             ReplaceWith.Text = "an";
             Raise(Form, "comboBoxReplaceWith_DropDown");
-            Assert.Equal(new[] { "Germany", "France", "Japan", "Rio de Janeiro" }, ReplaceWith.Items.Cast<object>().Select(I => I.ToString()));
+            Assert.Equal(new[] { "Germany", "France", "Japan", "Rio de Janeiro", "Lake Constance", "Lake Tanganyika" }, ReplaceWith.Items.Cast<object>().Select(I => I.ToString()));
             ReplaceWith.SelectedIndex = 1;
             Raise(Form, "comboBoxReplaceWith_SelectionChangeCommitted");
             Get<Button>(Form, "buttonEdit").PerformClick();
@@ -147,6 +150,11 @@ namespace DiversityWorkbench.Tests
             Assert.StartsWith("mailto:?subject=Feedback on the spreadsheet Observations&body=SELECT T0.\"id\" AS \"T0__key\"", Url);
             Assert.Contains("@Limit = 50", Url);
             Sheet.Data.RejectChanges();
+
+            Sheet.MainTable.GetColumn("country").Filter = "Nowhere";
+            Get<Button>(Form, "buttonFilter").PerformClick();
+            Assert.Null(Get<PictureBox>(Form, "pictureBoxImage").Image);
+            Assert.False(Get<Button>(Form, "buttonFixSource").Enabled);
             Form.Dispose();
         }
     }

@@ -21,6 +21,7 @@ namespace DiversityWorkbench.Spreadsheet
         public FormSpreadsheet(Sheet Sheet)
         {
             InitializeComponent();
+            this.dataGridViewAdding.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridViewAdding_CellMouseDown);
             this._Sheet = Sheet;
             this._FontChanged = new Font(this.dataGridView.DefaultCellStyle.Font, FontStyle.Bold);
             this.Text = Sheet.Name;
@@ -128,6 +129,7 @@ namespace DiversityWorkbench.Spreadsheet
                 Marker.SetBounds(X, 0, Width, this.panelTableMarker.Height);
                 X += Width;
             }
+            this.panelTableMarker.Width = X;
         }
 
         /// <summary>
@@ -193,6 +195,11 @@ namespace DiversityWorkbench.Spreadsheet
         /// </summary>
         private Dictionary<string, object> _Template = new Dictionary<string, object>();
         private bool _ShowingTemplate;
+
+        /// <summary>
+        /// The column of the adding grid's cell last clicked, the one its menu works on.
+        /// </summary>
+        private int _AddingColumnClicked = -1;
 
         /// <summary>
         /// The first cell of a column range being marked: the range ends at the cell where the mouse is
@@ -393,6 +400,8 @@ namespace DiversityWorkbench.Spreadsheet
                 this._Sheet.Data.Rows.Remove(Row);
                 return;
             }
+            this._Sheet.ResultCount++;
+            this.ShowResultRange();
             this.dataGridView.CurrentCell = this.dataGridView.Rows[this.dataGridView.Rows.Count - 1].Cells[Alias];
         }
 
@@ -420,6 +429,7 @@ namespace DiversityWorkbench.Spreadsheet
                     return;
                 }
             }
+            System.Diagnostics.Stopwatch Time = System.Diagnostics.Stopwatch.StartNew();
             try
             {
                 this.Cursor = Cursors.WaitCursor;
@@ -427,7 +437,9 @@ namespace DiversityWorkbench.Spreadsheet
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "Query failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this._Sheet.Offset = PreviousOffset;
+                string Message = Time.Elapsed.TotalSeconds >= this._Sheet.Timeout ? "The query ran longer than the timeout of " + this._Sheet.Timeout.ToString() + " seconds.\r\n" : "";
+                MessageBox.Show(Message + ex.Message, "Query failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             finally
@@ -435,10 +447,19 @@ namespace DiversityWorkbench.Spreadsheet
                 this.Cursor = Cursors.Default;
             }
             this.dataGridView.DataSource = this._Sheet.Data;
+            this.ShowResultRange();
+            this.LayoutTableMarkers();
+            this.ShowLinkAndPicture();
+        }
+
+        /// <summary>
+        /// Shows the range of the rows in the page and the number of all matching rows.
+        /// </summary>
+        private void ShowResultRange()
+        {
             int Rows = this._Sheet.Data.Rows.Count;
             this.labelResultRange.Text = Rows == 0 ? "0" : (this._Sheet.Offset + 1).ToString() + " - " + (this._Sheet.Offset + Rows).ToString();
             this.labelResultMax.Text = "of " + this._Sheet.ResultCount.ToString();
-            this.LayoutTableMarkers();
         }
 
         private void FillProjects()
@@ -768,8 +789,14 @@ namespace DiversityWorkbench.Spreadsheet
             }
             if (WasEmpty && this.comboBoxReplaceWith.Items.Count > 0)
             {
-                // Mono opens no list that is empty when the look-up starts: open it once it is filled.
-                this.BeginInvoke(new MethodInvoker(() => this.comboBoxReplaceWith.DroppedDown = true));
+                // Mono opens no list that is empty when the look-up starts: open it once it is filled,
+                // without a second look-up of the text Mono completes meanwhile.
+                this.BeginInvoke(new MethodInvoker(() =>
+                {
+                    this.comboBoxReplaceWith.DropDown -= this.comboBoxReplaceWith_DropDown;
+                    this.comboBoxReplaceWith.DroppedDown = true;
+                    this.comboBoxReplaceWith.DropDown += this.comboBoxReplaceWith_DropDown;
+                }));
             }
         }
 
@@ -1397,6 +1424,11 @@ namespace DiversityWorkbench.Spreadsheet
             this.dataGridViewAdding.BeginEdit(true);
         }
 
+        private void dataGridViewAdding_CellMouseDown(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
+        {
+            this._AddingColumnClicked = e.ColumnIndex;
+        }
+
         private void dataGridViewAdding_CellMouseEnter(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             this.ShowColumnToolTip(this.dataGridViewAdding, e);
@@ -1423,8 +1455,7 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void removeToolStripMenuItem1_Click(object sender, System.EventArgs e)
         {
-            Point Menu = this.dataGridViewAdding.PointToClient(this.contextMenuStripAdding.Bounds.Location);
-            int Index = this.dataGridViewAdding.HitTest(Menu.X, Menu.Y).ColumnIndex;
+            int Index = this._AddingColumnClicked;
             if (Index >= 0)
             {
                 this._Template.Remove(this.dataGridViewAdding.Columns[Index].Name);
