@@ -183,6 +183,7 @@ namespace DiversityWorkbench
             }
             catch (System.Exception ex)
             {
+                ExceptionHandling.WriteToErrorLogFile(ex);
             }
         }
 
@@ -666,7 +667,9 @@ namespace DiversityWorkbench
             try
             {
                 // Columns are always rebuilt with _URI at index 0 and _DisplayText at index 1, the
-                // positions that AddAndBuildUnitTree and AddItemColumns rely on.
+                // positions that AddAndBuildUnitTree and AddItemColumns rely on; the rows of an
+                // earlier search go with them.
+                dtQuery.Rows.Clear();
                 dtQuery.Columns.Clear();
                 if (dtQuery.Columns.Count == 0)
                 {
@@ -675,10 +678,9 @@ namespace DiversityWorkbench
                     DataColumn dtColumnName = new DataColumn("_DisplayText", System.Type.GetType("System.String"));
                     dtQuery.Columns.Add(dtColumnName);
                 }
-                // The search URL is the list endpoint, then the raw restriction, then the service
-                // suffix naming the terminology and match type; the restriction is not encoded
-                // here.
-                string uri = this.UriXmlList() + QueryRestriction + this.UriXmlSuffix();
+                // The search URL is the list endpoint, then the restriction (the term, escaped for
+                // the URL), then the service suffix naming the terminology and match type.
+                string uri = this.UriXmlList() + System.Uri.EscapeDataString(QueryRestriction) + this.UriXmlSuffix();
                 XmlTextReader reader = new XmlTextReader(uri);
                 reader.DtdProcessing = DtdProcessing.Ignore;
                 try
@@ -688,12 +690,13 @@ namespace DiversityWorkbench
                 }
                 catch (Exception ex)
                 {
-                    // Retry only when the URL holds a space: spaces become "+" and commas are
-                    // dropped, so "Rio, Brazil" is sent as "Rio+Brazil".
+                    // Retry only when the URL holds a space, which the escaped term no longer
+                    // brings: spaces become "+" and commas are dropped.
                     if (uri.IndexOf(" ") > -1)
                     {
                         uri = uri.Replace(" ", "+");
                         uri = uri.Replace(",", "");
+                        reader.Close();
                         reader = new XmlTextReader(uri);
                         reader.DtdProcessing = DtdProcessing.Ignore;
                     }
@@ -750,6 +753,8 @@ namespace DiversityWorkbench
                             R[1] = ResultName;
                             dtQuery.Rows.Add(R);
                             Uri = "";
+                            if (dtQuery.Rows.Count >= MaxRecords)
+                                break;
                         }
                     }
                 }
@@ -757,6 +762,7 @@ namespace DiversityWorkbench
             }
             catch (System.Exception ex)
             { 
+                ExceptionHandling.WriteToErrorLogFile(ex);
             }
         }
 

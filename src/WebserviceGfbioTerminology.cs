@@ -203,6 +203,7 @@ namespace DiversityWorkbench
             }
             catch (Exception ex)
             {
+                DiversityWorkbench.ExceptionHandling.WriteToErrorLogFile(ex);
             }
 
         }
@@ -360,11 +361,13 @@ namespace DiversityWorkbench
             }
             foreach (var v in d)
             {
-                R += "&" + v.Key + "=" + v.Value;
+                R += "&" + v.Key + "=" + Uri.EscapeDataString(v.Value);
             }
 
             if (R.StartsWith("&"))
                 R = R.Substring(1);
+            // The list URL ends in "query=", so the title comes first as the term searched for.
+            R = Uri.EscapeDataString(d["t1"]) + "&" + R;
             return R;
 
         }
@@ -435,9 +438,11 @@ namespace DiversityWorkbench
                             D += Distribution[i2].ToString();
                         }
                         _UnitValues.Add("Distribution", D);
-                        DataRow[] Rows = dtQuery.Select("_URI = '" + _UnitValues["_URL"].ToString().Replace("'", "''") + "'", "");
+                        DataRow[] Rows = dtQuery.Select("_URI = '" + (this.QueryListPrefix + Ini["uri"].ToString()).Replace("'", "''") + "'", "");
                         if (Rows.Length == 1)
                         {
+                            if (!dtQuery.Columns.Contains("Distribution"))
+                                dtQuery.Columns.Add("Distribution", System.Type.GetType("System.String"));
                             Rows[0]["Distribution"] = D;
                         }
                     }
@@ -661,6 +666,7 @@ namespace DiversityWorkbench
         {
             try
             {
+                dtQuery.Rows.Clear();
                 dtQuery.Columns.Clear();
                 if (dtQuery.Columns.Count == 0)
                 {
@@ -723,11 +729,14 @@ namespace DiversityWorkbench
                             Row["commonNames"] = c;
                         }
                         dtQuery.Rows.Add(Row);
+                        if (dtQuery.Rows.Count >= MaxRecords)
+                            break;
                     }
                 }
             }
             catch (System.Exception ex)
             {
+                DiversityWorkbench.ExceptionHandling.WriteToErrorLogFile(ex);
             }
         }
 

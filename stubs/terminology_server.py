@@ -7,8 +7,8 @@ Answers from the terms in terminology.json beside it, on 127.0.0.1 port 8071 (TE
   /api/terminologies/T/term?format=xml&uri=U
       XML: the term's <results> with all its elements; an unknown uri gives an empty root
       element with an error_message attribute. U may also be the last part of the term's uri.
-  /api/terminologies/search?query=Q (also t1 = name, au = author, fr / to = years, max)
-      JSON: {"results": [...]} of the taxa whose label contains the text
+  /api/terminologies/search?query=Q (also au = author, fr / to = years, max)
+      JSON: {"results": [...]} of the taxa whose label contains Q
   /obo/NAME (the taxa's own uris under http://purl.obolibrary.org/)
       JSON: {"results": [the taxon]}
 """
@@ -65,7 +65,7 @@ def xml_term(terminology, uri):
 
 
 def json_search(q):
-    text = q.get("t1", q.get("query", "")).lower()
+    text = q.get("query", "").lower()
     author = q.get("au", "").lower()
     found = [t for t in DATA["json"] if text in t["label"].lower() and author in t["author"].lower()
              and (not q.get("fr", "").isdigit() or t["year"] >= int(q["fr"]))

@@ -61,6 +61,9 @@ namespace DiversityWorkbench.Tests
             Assert.Equal(new[] { "Germany", "France", "Japan" }, new[] { Table.Rows[0]["_DisplayText"], Table.Rows[1]["_DisplayText"], Table.Rows[2]["_DisplayText"] });
             Assert.Equal(Service.UriXmlRecord() + "http://terminologies.gfbio.org/terms/ISOCOUNTRIES/276", Table.Rows[0]["_URI"]);
             Assert.Equal(3, Table.Rows.Count);
+
+            Service.getQueryResults("Japan", 50, ref Table);
+            Assert.Equal("Japan", Assert.Single(Table.Select())["_DisplayText"]);
         }
 
         [Fact]
@@ -161,14 +164,13 @@ namespace DiversityWorkbench.Tests
             Conditions[0].Value = "Quercus";
             Conditions[1].Value = "1750";
             Conditions[1].UpperValue = "1760";
-            Assert.Equal("max=50&au=&fr=1750&to=1760&t1=Quercus", Service.Restriction(Conditions));
+            Assert.Equal("Quercus&max=50&au=&fr=1750&to=1760&t1=Quercus", Service.Restriction(Conditions));
             DataTable Table = new DataTable();
             Service.getQueryResults(Service.Restriction(Conditions), 50, ref Table);
             Assert.Equal("Quercus robur", Assert.Single(Table.Select())["label"]);
 
             Conditions[1].Value = Conditions[1].UpperValue = "";
             Conditions[2].Value = "Liebl";
-            Table = new DataTable();
             Service.getQueryResults(Service.Restriction(Conditions), 50, ref Table);
             Assert.Equal("Quercus petraea", Assert.Single(Table.Select())["label"]);
         }
@@ -189,6 +191,7 @@ namespace DiversityWorkbench.Tests
         [Fact]
         public void JsonRecordValuesAreReadAgainForEachUri()
         {
+            Assert.Equal(new[] { "URI" }, new WebserviceGfbioTerminology().UriValues("http://purl.obolibrary.org/obo/NCBITaxon_1").Keys);
             WebserviceGfbioTerminology Service = new WebserviceGfbioTerminology();
             Dictionary<string, string> Values = Service.UriValues(ColiUri);
             Assert.Equal("Escherichia coli", Values["Taxon"]);
