@@ -104,7 +104,7 @@ namespace DiversityWorkbench
                 DataRow[] R = DtQuery.Select(Restriction);
                 if (R.Length == 0)
                 {
-                    DataRow L = (DataRow)DtQuery.NewRow();
+                    DataRow L = DtQuery.NewRow();
                     L[0] = ID;
                     L[1] = _CurrentTerm;
                     DtQuery.Rows.Add(L);
@@ -139,7 +139,7 @@ namespace DiversityWorkbench
 
         public override void BuildUnitTree(string URI, TreeView TreeView)
         {
-            Font FontName = new Font(System.Drawing.FontFamily.GenericSansSerif, (float)8.25, FontStyle.Bold);
+            Font FontName = new Font(System.Drawing.FontFamily.GenericSansSerif, 8.25F, FontStyle.Bold);
             // Cleared before loading so that a failed or empty response leaves no HTML link or
             // term from an earlier record; AddNode sets them again from a uri leaf and an
             // untagged label.
@@ -147,15 +147,13 @@ namespace DiversityWorkbench
             this._CurrentTerm = "";
             try
             {
-                string file = URI;
                 System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-                doc.Load(file);
+                doc.Load(URI);
                 if (doc.DocumentElement.ChildNodes.Count > 0)
                 {
                     TreeView.Nodes.Clear();
                     TreeView.Nodes.Add(new TreeNode(doc.DocumentElement.Name));
-                    TreeNode tNode = new System.Windows.Forms.TreeNode();
-                    tNode = TreeView.Nodes[0];
+                    TreeNode tNode = TreeView.Nodes[0];
                     tNode.ForeColor = this.NodeColorForHeaders;
                     this.AddNode(doc.DocumentElement, tNode);
                     this.RemoveEmptyNodesFromTree(tNode);
@@ -224,9 +222,7 @@ namespace DiversityWorkbench
                 }
                 else
                 {
-                    Font FontLink = new Font(System.Drawing.FontFamily.GenericSansSerif, (float)8.25, FontStyle.Underline);
-
-                    Font FontNavi = new Font(System.Drawing.FontFamily.GenericSansSerif, (float)8.25, FontStyle.Underline);
+                    Font FontLink = new Font(System.Drawing.FontFamily.GenericSansSerif, 8.25F, FontStyle.Underline);
                     // Leaves are text nodes; their trimmed OuterXml replaces the "#text" caption.
                     inTreeNode.Text = inXmlNode.OuterXml.Trim();
                     inTreeNode.ForeColor = System.Drawing.Color.Black;
@@ -320,8 +316,7 @@ namespace DiversityWorkbench
             {
                 this.AddItemColumns(ref dtQuery);
                 XmlDocument doc = new XmlDocument();
-                string file = URI;
-                doc.Load(file);
+                doc.Load(URI);
                 List<string> Columns = new List<string>();
                 Dictionary<string, string> Values = new Dictionary<string, string>();
                 if (doc.DocumentElement.ChildNodes.Count > 0)
@@ -592,14 +587,12 @@ namespace DiversityWorkbench
 
         public override Dictionary<string, string> UnitValues(int ID)
         {
-            Dictionary<string, string> d = new Dictionary<string, string>();
-            return d;
+            return new Dictionary<string, string>();
         }
 
         public override bool DoesExist(int ID)
         {
- 	        bool Exists = false;
-            return Exists;
+            return false;
         }
 
         public override void SetUnitValues(Dictionary<string, string> UnitValues)
@@ -629,8 +622,7 @@ namespace DiversityWorkbench
 
         public override Dictionary<string, string> DatabaseAndServiceURIs()
         {
-            Dictionary<string, string> d = new Dictionary<string, string>();
-            return d;
+            return new Dictionary<string, string>();
         }
 
         /// <summary>
@@ -770,8 +762,7 @@ namespace DiversityWorkbench
         {
             get
             {
-                List<string> NotShownColumns = new List<string>();
-                return NotShownColumns;
+                return new List<string>();
             }
         }
         #endregion

@@ -131,7 +131,6 @@ namespace DiversityWorkbench
         }
         public override void BuildUnitTree(string URI, System.Windows.Forms.TreeView TreeView)
         {
-            System.Drawing.Font Bold = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 8.25F, System.Drawing.FontStyle.Bold);
             try
             {
                 WebserviceGfbioTerminology.UriCurrentHtmlRecord = "";
@@ -390,8 +389,7 @@ namespace DiversityWorkbench
         {
             try
             {
-                string ReadURI = URI;
-                object[] JT = ReadJson(ReadURI);
+                object[] JT = ReadJson(URI);
 
                 if (_UnitValues == null)
                     _UnitValues = new Dictionary<string, string>();
@@ -568,15 +566,13 @@ namespace DiversityWorkbench
 
         public override Dictionary<string, string> UnitValues(int ID)
         {
-            Dictionary<string, string> dic = new Dictionary<string, string>();
-            return dic;
+            return new Dictionary<string, string>();
         }
         #endregion
 
         public override bool DoesExist(int ID)
         {
-            bool Exists = false;
-            return Exists;
+            return false;
         }
         public override void SetUnitValues(Dictionary<string, string> UnitValues)
         {
@@ -595,8 +591,7 @@ namespace DiversityWorkbench
         }
         public override Dictionary<string, string> DatabaseAndServiceURIs()
         { 
-            Dictionary<string, string> P = new Dictionary<string, string>();
-            return P;
+            return new Dictionary<string, string>();
         }
 
         #region Query
