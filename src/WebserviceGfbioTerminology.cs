@@ -635,12 +635,12 @@ namespace DiversityWorkbench
                 Encoding encode = Encoding.GetEncoding("utf-8");
                 System.IO.StreamReader sr = new System.IO.StreamReader(stream, encode);
                 Char[] read = new Char[256];
-                int count = sr.Read(read, 0, 256);
+                int count = sr.Read(read, 0, read.Length);
                 while (count > 0)
                 {
                     String str = new String(read, 0, count);
                     Json += str;
-                    count = sr.Read(read, 0, 256);
+                    count = sr.Read(read, 0, read.Length);
                 }
 
             }
