@@ -331,38 +331,38 @@ namespace DiversityWorkbench
                                 // label "Berlin@de" gives column "label de" with value "Berlin";
                                 // each tag gets its own column, a repeated name and tag is numbered
                                 // from 2, as "label de_2".
-                                string Value = N.Name + " " + N.InnerText.Substring(N.InnerText.IndexOf("@") + 1);
-                                string Key = N.InnerText.Substring(0, N.InnerText.IndexOf("@"));
-                                string Tag = Value;
-                                for (int i = 2; Values.ContainsKey(Value); i++)
-                                    Value = Tag + "_" + i.ToString();
-                                Values.Add(Value, Key);
-                                Columns.Add(Value);
-                                if (!dtQuery.Columns.Contains(Value))
+                                string Column = N.Name + " " + N.InnerText.Substring(N.InnerText.IndexOf("@") + 1);
+                                string Text = N.InnerText.Substring(0, N.InnerText.IndexOf("@"));
+                                string TaggedColumn = Column;
+                                for (int i = 2; Values.ContainsKey(Column); i++)
+                                    Column = TaggedColumn + "_" + i.ToString();
+                                Values.Add(Column, Text);
+                                Columns.Add(Column);
+                                if (!dtQuery.Columns.Contains(Column))
                                 {
-                                    DataColumn dc = new DataColumn(Value, System.Type.GetType("System.String"));
+                                    DataColumn dc = new DataColumn(Column, System.Type.GetType("System.String"));
                                     dtQuery.Columns.Add(dc);
                                 }
                             }
                             else
                             {
-                                string Value = "";
+                                string Column = "";
                                 // Repeated untagged names are numbered from 2, as "synonym",
                                 // "synonym_2", "synonym_3".
                                 if (Values.ContainsKey(N.Name))
                                 {
                                     int i = 2;
-                                    Value = N.Name + "_" + i.ToString();
-                                    while (Values.ContainsKey(Value))
+                                    Column = N.Name + "_" + i.ToString();
+                                    while (Values.ContainsKey(Column))
                                     {
                                         i++;
-                                        Value = N.Name + "_" + i.ToString();
+                                        Column = N.Name + "_" + i.ToString();
                                     }
-                                    Values.Add(Value, N.InnerText);
-                                    Columns.Add(Value);
-                                    if (!dtQuery.Columns.Contains(Value))
+                                    Values.Add(Column, N.InnerText);
+                                    Columns.Add(Column);
+                                    if (!dtQuery.Columns.Contains(Column))
                                     {
-                                        DataColumn dc2 = new DataColumn(Value, System.Type.GetType("System.String"));
+                                        DataColumn dc2 = new DataColumn(Column, System.Type.GetType("System.String"));
                                         dtQuery.Columns.Add(dc2);
                                     }
                                 }
