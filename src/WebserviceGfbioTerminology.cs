@@ -135,47 +135,47 @@ namespace DiversityWorkbench
             {
                 WebserviceGfbioTerminology.UriCurrentHtmlRecord = "";
 
-                object[] JT = ReadJson(URI);
-                if (JT.Length > 0)
+                object[] Results = ReadJson(URI);
+                if (Results.Length > 0)
                 {
                     TreeView.Nodes.Clear();
-                    for (int i = 0; i < JT.Length; i++)
+                    for (int i = 0; i < Results.Length; i++)
                     {
 
-                        Dictionary<string, object> Ini = (Dictionary<string, object>)JT[i];
-                        System.Windows.Forms.TreeNode Node = new System.Windows.Forms.TreeNode(Ini["label"].ToString());
+                        Dictionary<string, object> Result = (Dictionary<string, object>)Results[i];
+                        System.Windows.Forms.TreeNode Node = new System.Windows.Forms.TreeNode(Result["label"].ToString());
                         TreeView.Nodes.Add(Node);
-                        if (Ini.ContainsKey("kingdom"))
+                        if (Result.ContainsKey("kingdom"))
                         {
-                            System.Windows.Forms.TreeNode k = new System.Windows.Forms.TreeNode("Kingdom: " + Ini["kingdom"].ToString());
+                            System.Windows.Forms.TreeNode k = new System.Windows.Forms.TreeNode("Kingdom: " + Result["kingdom"].ToString());
                             Node.Nodes.Add(k);
                         }
-                        if (Ini.ContainsKey("rank"))
+                        if (Result.ContainsKey("rank"))
                         {
-                            System.Windows.Forms.TreeNode k = new System.Windows.Forms.TreeNode("Rank: " + Ini["rank"].ToString());
+                            System.Windows.Forms.TreeNode k = new System.Windows.Forms.TreeNode("Rank: " + Result["rank"].ToString());
                             Node.Nodes.Add(k);
                         }
-                        if (Ini.ContainsKey("status"))
+                        if (Result.ContainsKey("status"))
                         {
-                            System.Windows.Forms.TreeNode k = new System.Windows.Forms.TreeNode("Status: " + Ini["status"].ToString());
+                            System.Windows.Forms.TreeNode k = new System.Windows.Forms.TreeNode("Status: " + Result["status"].ToString());
                             Node.Nodes.Add(k);
                         }
-                        if (Ini.ContainsKey("externalID"))
+                        if (Result.ContainsKey("externalID"))
                         {
-                            System.Windows.Forms.TreeNode k = new System.Windows.Forms.TreeNode("ExternalID: " + Ini["externalID"].ToString());
+                            System.Windows.Forms.TreeNode k = new System.Windows.Forms.TreeNode("ExternalID: " + Result["externalID"].ToString());
                             Node.Nodes.Add(k);
                         }
-                        if (Ini.ContainsKey("embeddedDatabase"))
+                        if (Result.ContainsKey("embeddedDatabase"))
                         {
-                            System.Windows.Forms.TreeNode k = new System.Windows.Forms.TreeNode("Database: " + Ini["embeddedDatabase"].ToString());
+                            System.Windows.Forms.TreeNode k = new System.Windows.Forms.TreeNode("Database: " + Result["embeddedDatabase"].ToString());
                             Node.Nodes.Add(k);
                         }
-                        if (Ini.ContainsKey("commonNames"))
+                        if (Result.ContainsKey("commonNames"))
                         {
                             System.Windows.Forms.TreeNode k = new System.Windows.Forms.TreeNode("Common names:");
                             Node.Nodes.Add(k);
 
-                            object[] Names = (object[])Ini["commonNames"];
+                            object[] Names = (object[])Result["commonNames"];
                             foreach (object o in Names)
                             {
                                 System.Windows.Forms.TreeNode k2 = new System.Windows.Forms.TreeNode(o.ToString());
@@ -183,12 +183,12 @@ namespace DiversityWorkbench
 
                             }
                         }
-                        if (Ini.ContainsKey("Distribution"))
+                        if (Result.ContainsKey("Distribution"))
                         {
                             System.Windows.Forms.TreeNode k = new System.Windows.Forms.TreeNode("Distribution: ");
                             Node.Nodes.Add(k);
 
-                            object[] Names = (object[])Ini["Distribution"];
+                            object[] Names = (object[])Result["Distribution"];
                             foreach (object o in Names)
                             {
                                 System.Windows.Forms.TreeNode k2 = new System.Windows.Forms.TreeNode(o.ToString());
@@ -238,14 +238,14 @@ namespace DiversityWorkbench
                 }
                 else
                 {
-                    System.Drawing.Font Bold = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 8.25F, System.Drawing.FontStyle.Underline);
-                    System.Drawing.Font Italics = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 8.25F, System.Drawing.FontStyle.Underline);
+                    System.Drawing.Font FontName = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 8.25F, System.Drawing.FontStyle.Underline);
+                    System.Drawing.Font FontLink = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 8.25F, System.Drawing.FontStyle.Underline);
                     // here you need to pull the data out of the XML nodes
                     inTreeNode.Text = inXmlNode.OuterXml.Trim();
                     inTreeNode.ForeColor = System.Drawing.Color.Black;
                     if (inXmlNode.ParentNode.Name == "name" && inXmlNode.ParentNode.ParentNode.Name == "result")
                     {
-                        inTreeNode.NodeFont = Bold;
+                        inTreeNode.NodeFont = FontName;
                         this._CurrentTerm = inXmlNode.Value;
                         inTreeNode.ExpandAll();
                         inTreeNode.Parent.ExpandAll();
@@ -253,13 +253,13 @@ namespace DiversityWorkbench
                     }
                     else if (inXmlNode.ParentNode.Name == "name" && inXmlNode.ParentNode.ParentNode.Name == "accepted_name")
                     {
-                        inTreeNode.NodeFont = Bold;
+                        inTreeNode.NodeFont = FontName;
                         inTreeNode.Parent.ExpandAll();
                         inTreeNode.Parent.Parent.ExpandAll();
                     }
                     else if (inXmlNode.ParentNode.Name == "id" && inXmlNode.ParentNode.ParentNode.Name != "result")
                     {
-                        inTreeNode.NodeFont = Italics;
+                        inTreeNode.NodeFont = FontLink;
                         inTreeNode.ForeColor = System.Drawing.Color.Blue;
                         inTreeNode.Tag = inXmlNode.OuterXml.Trim();
                     }
@@ -389,33 +389,33 @@ namespace DiversityWorkbench
         {
             try
             {
-                object[] JT = ReadJson(URI);
+                object[] Results = ReadJson(URI);
 
                 if (_UnitValues == null)
                     _UnitValues = new Dictionary<string, string>();
                 _UnitValues.Clear();
-                for (int i = 0; i < JT.Length; i++)
+                for (int i = 0; i < Results.Length; i++)
                 {
 
-                    Dictionary<string, object> Ini = (Dictionary<string, object>)JT[i];
+                    Dictionary<string, object> Result = (Dictionary<string, object>)Results[i];
                     int RecordStart = URI.IndexOf("http://www.eu-nomen.eu");
                     WebserviceGfbioTerminology.UriCurrentHtmlRecord = RecordStart > -1 ? URI.Substring(RecordStart) : URI;
-                    _UnitValues.Add("_URL", "http://dev-gfbio.bgbm.org/api/terminologies/GfbioTerminology/term?uri=" + Ini["uri"].ToString());
-                    _UnitValues.Add("_DisplayText", Ini["label"].ToString());
-                    _UnitValues.Add("Taxon", Ini["label"].ToString());
-                    if (Ini.ContainsKey("kingdom"))
-                        _UnitValues.Add("Kingdom", Ini["kingdom"].ToString());
-                    if (Ini.ContainsKey("rank"))
-                        _UnitValues.Add("Rank", Ini["rank"].ToString());
-                    if (Ini.ContainsKey("status"))
-                        _UnitValues.Add("Status", Ini["status"].ToString());
-                    if (Ini.ContainsKey("externalID"))
-                        _UnitValues.Add("External ID", Ini["externalID"].ToString());
-                    if (Ini.ContainsKey("embeddedDatabase"))
-                        _UnitValues.Add("Database", Ini["embeddedDatabase"].ToString());
-                    if (Ini.ContainsKey("commonNames"))
+                    _UnitValues.Add("_URL", "http://dev-gfbio.bgbm.org/api/terminologies/GfbioTerminology/term?uri=" + Result["uri"].ToString());
+                    _UnitValues.Add("_DisplayText", Result["label"].ToString());
+                    _UnitValues.Add("Taxon", Result["label"].ToString());
+                    if (Result.ContainsKey("kingdom"))
+                        _UnitValues.Add("Kingdom", Result["kingdom"].ToString());
+                    if (Result.ContainsKey("rank"))
+                        _UnitValues.Add("Rank", Result["rank"].ToString());
+                    if (Result.ContainsKey("status"))
+                        _UnitValues.Add("Status", Result["status"].ToString());
+                    if (Result.ContainsKey("externalID"))
+                        _UnitValues.Add("External ID", Result["externalID"].ToString());
+                    if (Result.ContainsKey("embeddedDatabase"))
+                        _UnitValues.Add("Database", Result["embeddedDatabase"].ToString());
+                    if (Result.ContainsKey("commonNames"))
                     {
-                        object[] cn = (object[])Ini["commonNames"];
+                        object[] cn = (object[])Result["commonNames"];
                         string c = "";
                         for( int ic = 0; ic < cn.Length; ic++ )
                         {
@@ -425,9 +425,9 @@ namespace DiversityWorkbench
                         }
                         _UnitValues.Add("commonNames", c);
                     }
-                    if (Ini.ContainsKey("Distribution"))
+                    if (Result.ContainsKey("Distribution"))
                     {
-                        object[] Distribution = (object[])Ini["Distribution"];
+                        object[] Distribution = (object[])Result["Distribution"];
                         string D = "";
                         for (int i2 = 0; i2 < Distribution.Length; i2++)
                         {
@@ -436,7 +436,7 @@ namespace DiversityWorkbench
                             D += Distribution[i2].ToString();
                         }
                         _UnitValues.Add("Distribution", D);
-                        DataRow[] Rows = dtQuery.Select("_URI = '" + (this.QueryListPrefix + Ini["uri"].ToString()).Replace("'", "''") + "'", "");
+                        DataRow[] Rows = dtQuery.Select("_URI = '" + (this.QueryListPrefix + Result["uri"].ToString()).Replace("'", "''") + "'", "");
                         if (Rows.Length == 1)
                         {
                             if (!dtQuery.Columns.Contains("Distribution"))
@@ -550,8 +550,8 @@ namespace DiversityWorkbench
                 _QueryConditions.Add(QC);
                 QueryCondition QC2 = new QueryCondition(true, "", "Year", "Year of the publication");
                 _QueryConditions.Add(QC2);
-                QueryCondition QC7 = new QueryCondition(true, "", "Authors", "Authors of the publication");
-                _QueryConditions.Add(QC7);
+                QueryCondition QC3 = new QueryCondition(true, "", "Authors", "Authors of the publication");
+                _QueryConditions.Add(QC3);
 
             }
             return _QueryConditions;
@@ -671,8 +671,8 @@ namespace DiversityWorkbench
                     dtQuery.Columns.Add(DisplayText);
                     DataColumn Taxon = new DataColumn("label", System.Type.GetType("System.String"));
                     dtQuery.Columns.Add(Taxon);
-                    DataColumn URI2 = new DataColumn("URL", System.Type.GetType("System.String"));
-                    dtQuery.Columns.Add(URI2);
+                    DataColumn URL = new DataColumn("URL", System.Type.GetType("System.String"));
+                    dtQuery.Columns.Add(URL);
                     DataColumn Rank = new DataColumn("rank", System.Type.GetType("System.String"));
                     dtQuery.Columns.Add(Rank);
                     DataColumn Kingdom = new DataColumn("Kingdom", System.Type.GetType("System.String"));
@@ -689,31 +689,31 @@ namespace DiversityWorkbench
 
 
                 string URI = this.UriXmlList() + QueryRestriction + this.UriXmlSuffix();
-                object[] JT = ReadJson(URI);
-                for (int i = 0; i < JT.Length; i++)
+                object[] Results = ReadJson(URI);
+                for (int i = 0; i < Results.Length; i++)
                 {
 
-                    Dictionary<string, object> Ini = (Dictionary<string, object>)JT[i];
+                    Dictionary<string, object> Result = (Dictionary<string, object>)Results[i];
                     DataRow Row = dtQuery.NewRow();
-                    if (Ini.ContainsKey("uri"))
+                    if (Result.ContainsKey("uri"))
                     {
-                        Row[0] = this.QueryListPrefix + Ini["uri"].ToString();
-                        Row[1] = Ini["label"].ToString();
-                        Row["URL"] = this.QueryListPrefix + Ini["uri"].ToString();
-                        Row["label"] = Ini["label"].ToString();
-                        if (Ini.ContainsKey("kingdom"))
-                            Row["Kingdom"] = Ini["kingdom"].ToString();
-                        if (Ini.ContainsKey("rank"))
-                            Row["rank"] = Ini["rank"].ToString();
-                        if (Ini.ContainsKey("externalID"))
-                            Row["externalID"] = Ini["externalID"].ToString();
-                        if (Ini.ContainsKey("sourceTerminology"))
-                            Row["sourceTerminology"] = Ini["sourceTerminology"].ToString();
-                        if (Ini.ContainsKey("Citation"))
-                            Row["Citation"] = Ini["Citation"].ToString();
-                        if (Ini.ContainsKey("commonNames"))
+                        Row[0] = this.QueryListPrefix + Result["uri"].ToString();
+                        Row[1] = Result["label"].ToString();
+                        Row["URL"] = this.QueryListPrefix + Result["uri"].ToString();
+                        Row["label"] = Result["label"].ToString();
+                        if (Result.ContainsKey("kingdom"))
+                            Row["Kingdom"] = Result["kingdom"].ToString();
+                        if (Result.ContainsKey("rank"))
+                            Row["rank"] = Result["rank"].ToString();
+                        if (Result.ContainsKey("externalID"))
+                            Row["externalID"] = Result["externalID"].ToString();
+                        if (Result.ContainsKey("sourceTerminology"))
+                            Row["sourceTerminology"] = Result["sourceTerminology"].ToString();
+                        if (Result.ContainsKey("Citation"))
+                            Row["Citation"] = Result["Citation"].ToString();
+                        if (Result.ContainsKey("commonNames"))
                         {
-                            object[] cn = (object[])Ini["commonNames"];
+                            object[] cn = (object[])Result["commonNames"];
                             string c = "";
                             for (int ic = 0; ic < cn.Length; ic++)
                             {
