@@ -15,11 +15,11 @@ namespace DiversityWorkbench.Tests
     /// Editing in the spreadsheet window; every test puts back the rows it changes.
     /// </summary>
     [Collection("Spreadsheet")]
-    public class Spreadsheet2Tests
+    public class SpreadsheetEditingTests
     {
         private SpreadsheetDatabase _Database;
 
-        public Spreadsheet2Tests(SpreadsheetDatabase Database)
+        public SpreadsheetEditingTests(SpreadsheetDatabase Database)
         {
             this._Database = Database;
         }

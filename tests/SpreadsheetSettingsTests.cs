@@ -16,13 +16,13 @@ namespace DiversityWorkbench.Tests
     /// Settings, tables shown, column widths, export, SQL and timeout of the spreadsheet window.
     /// </summary>
     [Collection("Spreadsheet")]
-    public class Spreadsheet3Tests : IDisposable
+    public class SpreadsheetSettingsTests : IDisposable
     {
         private SpreadsheetDatabase _Database;
-        private string _Folder = Path.Combine(Path.GetTempPath(), "spreadsheet3_" + Guid.NewGuid().ToString("N"));
+        private string _Folder = Path.Combine(Path.GetTempPath(), "spreadsheet_settings_" + Guid.NewGuid().ToString("N"));
         private string _ApplicationData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 
-        public Spreadsheet3Tests(SpreadsheetDatabase Database)
+        public SpreadsheetSettingsTests(SpreadsheetDatabase Database)
         {
             this._Database = Database;
             Directory.CreateDirectory(this._Folder);
@@ -37,7 +37,7 @@ namespace DiversityWorkbench.Tests
 
         private Sheet BuildSheet()
         {
-            Sheet Sheet = this._Database.BuildSheet("Spreadsheet3", "remark", "Remark");
+            Sheet Sheet = this._Database.BuildSheet("SettingsSheet", "remark", "Remark");
             Sheet.MainTable.AddColumn("taxon", "Taxon", null);
             Sheet.MainTable.AddColumn("observed_on", "Date", null);
             Sheet.MainTable.AddColumn("locality", "Locality", null).Webservices.Add(new WebserviceGfbioIsoCountries());
@@ -69,13 +69,13 @@ namespace DiversityWorkbench.Tests
             Assert.Equal(7, Get<NumericUpDown>(Form, "numericUpDownMaxResults").Value);
             Assert.False(Get<Button>(Form, "buttonResetToFactorySettings").Visible);
             Form.Close();
-            System.IO.File.WriteAllText(new Sheet("Spreadsheet3", null).KeptSettingsFile, "<Settings MaxResults=\"7\"");
+            System.IO.File.WriteAllText(new Sheet("SettingsSheet", null).KeptSettingsFile, "<Settings MaxResults=\"7\"");
             Form = Open(this.BuildSheet());
             Assert.Equal(50, Get<NumericUpDown>(Form, "numericUpDownMaxResults").Value);
             Assert.True(Get<Button>(Form, "buttonResetToFactorySettings").Visible);
             Click(Form, "buttonResetToFactorySettings");
             Assert.False(Get<Button>(Form, "buttonResetToFactorySettings").Visible);
-            Assert.False(System.IO.File.Exists(new Sheet("Spreadsheet3", null).KeptSettingsFile));
+            Assert.False(System.IO.File.Exists(new Sheet("SettingsSheet", null).KeptSettingsFile));
             Form.Close();
         }
 

@@ -16,11 +16,11 @@ namespace DiversityWorkbench.Tests
     /// Links, map, picture, feedback and main form of the spreadsheet window.
     /// </summary>
     [Collection("Spreadsheet")]
-    public class Spreadsheet4Tests
+    public class SpreadsheetLinksTests
     {
         private SpreadsheetDatabase _Database;
 
-        public Spreadsheet4Tests(SpreadsheetDatabase Database)
+        public SpreadsheetLinksTests(SpreadsheetDatabase Database)
         {
             this._Database = Database;
             TerminologyStandIn.Register();
