@@ -693,7 +693,6 @@ namespace DiversityWorkbench
                         reader.DtdProcessing = DtdProcessing.Ignore;
                     }
                 }
-                string ResultName = "";
                 string Label = "";
                 string Uri = "";
                 while (reader.Read())
@@ -703,7 +702,6 @@ namespace DiversityWorkbench
                     // accumulators, so a label does not carry into the next result.
                     if (reader.Name == "results")
                     {
-                        ResultName = "";
                         Label = "";
                         Uri = "";
                     }
@@ -739,10 +737,9 @@ namespace DiversityWorkbench
                             // uri); this is the string later passed to getItemResults and matched
                             // by its "_URI" filter.
                             string URI = this.UriXmlRecord() + Uri;
-                            ResultName = Label;
                             DataRow R = dtQuery.NewRow();
                             R[0] = URI;
-                            R[1] = ResultName;
+                            R[1] = Label;
                             dtQuery.Rows.Add(R);
                             Uri = "";
                             if (dtQuery.Rows.Count >= MaxRecords)
