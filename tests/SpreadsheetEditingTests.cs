@@ -126,6 +126,11 @@ namespace DiversityWorkbench.Tests
             Assert.Equal("1 - 2 of 2", Get<Label>(Form, "labelResultRange").Text + " " + Get<Label>(Form, "labelResultMax").Text);
             Assert.Equal("Dresden, Frauenkirche|4948||C. Fischer", this._Database.Execute("SELECT o.locality || '|' || o.tk25 || '|' || coalesce(o.individuals::text, '') || '|' || i.identified_by"
                 + " FROM observation o JOIN identification i ON i.observation_id = o.id WHERE o.taxon = 'Carabus nemoralis'"));
+            Grid.CurrentCell = Grid.Rows[1].Cells["T0_taxon"];
+            Point Header = Grid.GetCellDisplayRectangle(-1, 0, false).Location + new Size(5, 5);
+            typeof(DataGridView).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, Header.X, Header.Y, 0) });
+            Raise(Form, "useThisRowAsTemplateForNewRowsToolStripMenuItem_Click", EventArgs.Empty);
+            Assert.Equal("Carabus auratus", Adding.Rows[0].Cells["T0_taxon"].Value);
             Click(Form, "buttonAddingClear");
             Assert.Null(Adding.Rows[0].Cells["T0_taxon"].Value);
             this._Database.Execute("DELETE FROM observation WHERE taxon = 'Carabus nemoralis'");

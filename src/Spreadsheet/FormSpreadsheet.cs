@@ -1633,14 +1633,14 @@ namespace DiversityWorkbench.Spreadsheet
 
         private void useThisRowAsTemplateForNewRowsToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            DataGridViewCell Current = this.dataGridView.CurrentCell;
-            if (Current == null)
+            DataGridViewRow Row = this.dataGridView.SelectedRows.Count == 1 ? this.dataGridView.SelectedRows[0] : this.dataGridView.CurrentRow;
+            if (Row == null)
             {
                 MessageBox.Show("Select a row first.", "Template", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             this._Template.Clear();
-            foreach (DataGridViewCell Cell in Current.OwningRow.Cells)
+            foreach (DataGridViewCell Cell in Row.Cells)
             {
                 if (Convert.ToString(Cell.Value).Length > 0)
                 {
